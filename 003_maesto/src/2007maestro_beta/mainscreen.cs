@@ -3,11 +3,10 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Cwav ;
+using CwavName ;
 using WaveIO2 ;
 using CdrawWaveName;
 using System.IO;
-using OutBoundNameSpace;
 namespace maesto
 {
 	/// <summary>

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
 using System.Media;
-using CdrawWave;
+using CdrawWaveName;
 using BelraVan.Math;
 using BelraVan.Math.OrthogonalTransform;
 
