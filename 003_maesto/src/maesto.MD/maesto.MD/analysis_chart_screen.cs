@@ -700,7 +700,7 @@ namespace maesto
                 {
                     Cursor = Cursors.WaitCursor;
                     //サンプリング周波数の取得
-                    sampling = 1 / CWav.getSamplesPerSec();
+                    sampling = 1.0 / CWav.getSamplesPerSec();
 
                     //データ取りだし部		
                     try
