@@ -485,7 +485,7 @@ namespace maesto
 					{
 						if(m_sf[sfNumber].Text!="New Strategy")
 						{
-							if(sfNumber+1>20)
+							if(sfNumber+1>=20)
 							{
 								System.Windows.Forms.MessageBox.Show("ストラテジー作成は20個までです。","注意");
 								return;
