@@ -54,5 +54,390 @@ namespace maesto.Tests
                 ms.Dispose();
             }
         }
+
+        private static mainscreen Loaded(string dir)
+        {
+            mainscreen ms = Ui.Start();
+            Ui.Open(ms, Ui.Scale(dir, "scale.wav", 2, 16, 44100, scale), 0, 2);
+            Ui.Chart(ms).AnalysisTargetComboBox.SelectedIndex = 0;
+            return ms;
+        }
+
+        private static void Settings(mainscreen ms, Action<configurationScreen> fill)
+        {
+            using (Script s = new Script().Then(fill))
+            {
+                Ui.Item(ms.MainMenuStrip, "解析(&A)", "設定(&S)").PerformClick();
+                Assert.True(s.Done);
+            }
+        }
+
+        [Fact]
+        public void Settings_ChangeTheNextAnalysis()
+        {
+            mainscreen ms = Loaded(WaveTests.TempDir());
+            try
+            {
+                analysisChartScreen acs = Ui.Chart(ms);
+                Settings(ms, f =>
+                {
+                    Ui.Find<ComboBox>(f, "splitTimeComboBox").SelectedItem = "0.04";
+                    Ui.Find<TextBox>(f, "calibrationTextBox").Text = "10";
+                    using (new Script().Then<temperamentSelectionScreen>(t =>
+                    {
+                        Ui.Find<RadioButton>(t, "justRadioButton").Checked = true;
+                        Ui.Find<RadioButton>(t, "CdurRadioButton").Checked = true;
+                        Ui.Click(t, "okayButton");
+                    }))
+                    {
+                        Ui.Click(f, "temperamentButton");
+                    }
+                    Assert.Equal("純正律 ハ長調（C dur）", Ui.Find<Label>(f, "temperamentLabel").Text);
+                    Ui.Click(f, "okButton");
+                });
+                Assert.Equal(0.04, acs.SplitTime);
+                Assert.Equal(10, acs.NoteCalibrationFactor);
+                Assert.Equal("Cdur", acs.KeyFlag);
+
+                acs.AnaToolStripButton.PerformClick();
+                Assert.Equal("A4", acs.TargetNoteName[5]);
+                Assert.Equal(0.04 * 6, Convert.ToDouble(acs.AnalysisTimeSeries[5]), 9);
+                Assert.Equal("純正律 ハ長調（C dur）   ", Ui.Text(Ui.Strategies(ms)[0], "keyToolStripStatusLabel"));
+            }
+            finally
+            {
+                ms.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Settings_RefuseWhatIsNotANumberAndCancelChangesNothing()
+        {
+            mainscreen ms = Loaded(WaveTests.TempDir());
+            try
+            {
+                analysisChartScreen acs = Ui.Chart(ms);
+                Script s = new Script();
+                Settings(ms, f =>
+                {
+                    Ui.Find<TextBox>(f, "centerATextBox").Text = "A=440";
+                    s.Message(DialogResult.OK).Then<configurationScreen>(c => Ui.Click(c, "cancelButton"));
+                    Ui.Click(f, "okButton");
+                });
+                Ui.Pump(() => s.Done);
+                Assert.Equal("センターAと音名補正係数には数値を入力して下さい。", s.Messages.Single());
+                Settings(ms, f =>
+                {
+                    Ui.Find<TextBox>(f, "centerATextBox").Text = "440";
+                    Ui.Click(f, "cancelButton");
+                });
+                Assert.Equal(442, acs.CenterA);
+                Assert.Equal(0.1, acs.SplitTime);
+                s.Dispose();
+            }
+            finally
+            {
+                ms.Dispose();
+            }
+        }
+
+        [Fact]
+        public void FrequencyWindow_ShowsTheSpectrumAtTheChosenTimeSavesItAndTakesSnapshots()
+        {
+            string dir = WaveTests.TempDir();
+            mainscreen ms = Analysed(dir, 2, 16, 44100);
+            try
+            {
+                analysisChartScreen acs = Ui.Chart(ms);
+                Ui.Item(ms.MainMenuStrip, "解析(&A)", "周波数特性(&F)").PerformClick();
+                freqform fqf = ms.OwnedForms.OfType<freqform>().Single();
+                acs.TargetSecondText_Text = "0.3";
+                Assert.Equal("A4", fqf.NoteText.Text);
+                Assert.Equal("scale.wav", fqf.StrategyNameToolStripStatusLabel.Text);
+                Assert.Equal("0.3秒", fqf.SecondToolStripStatusLabel.Text);
+                Assert.NotNull(fqf.FreqPictureBox.Image);
+                Ui.Find<RadioButton>(fqf, "logRadioButton").Checked = true;
+                Assert.False(fqf.LinearRadioButton.Checked);
+
+                string text = Path.Combine(dir, "frequency.txt");
+                using (Script s = new Script().File((FileDialog)Ui.Field(fqf, "saveFileDialog"), text))
+                {
+                    ((ToolStripItem)Ui.Field(fqf, "saveToolStripButton")).PerformClick();
+                }
+                string[] lines = File.ReadAllLines(text);
+                Assert.Equal("Frequency[Hz]\tscale.wav 0.3s", lines[0]);
+                Assert.Equal(acs.Freq.Count + 1, lines.Length);
+
+                using (Script s = new Script().Then<snapShotConfScreen>(f => Ui.Click(f, "okButton")))
+                {
+                    Ui.Click(fqf, "snapShotButton");
+                    Assert.True(s.Done);
+                }
+                Assert.Equal("0.3", ((ArrayList)fqf.FreqCompArray[1])[0]);
+                Assert.Equal("A4", ((ArrayList)fqf.FreqCompArray[2])[0]);
+            }
+            finally
+            {
+                ms.Dispose();
+            }
+        }
+
+        [Fact]
+        public void TimeTrackBar_MovesTheAnalysedTimeAndTheCursors()
+        {
+            mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100);
+            try
+            {
+                analysisChartScreen acs = Ui.Chart(ms);
+                acs.TargetSecondText_Text = "1.2";
+                Assert.Equal(1200, acs.TimeTrackBar.Value);
+                Assert.Equal(11, acs.FftTargetColumn);
+                Assert.Equal("1.2", Ui.Field(Ui.Strategies(ms)[0], "targetSecond"));
+
+                acs.TimeTrackBar.Value = 700;
+                Ui.Field(acs, "timeTrackBar").GetType();
+                typeof(analysisChartScreen).GetMethod("timeTrackBar_Scroll", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(acs, new object[] { acs.TimeTrackBar, EventArgs.Empty });
+                Assert.Equal("0.7", acs.TargetSecondText_Text);
+                Assert.Equal(6, acs.FftTargetColumn);
+                Assert.Equal("0.7", Ui.Field(Ui.Strategies(ms)[0], "targetSecond"));
+            }
+            finally
+            {
+                ms.Dispose();
+            }
+        }
+
+        [Fact]
+        public void FrequencyComparison_DrawsTheChosenSnapshotsAndSavesThem()
+        {
+            string dir = WaveTests.TempDir();
+            mainscreen ms = Analysed(dir, 2, 16, 44100);
+            try
+            {
+                analysisChartScreen acs = Ui.Chart(ms);
+                Ui.Item(ms.MainMenuStrip, "解析(&A)", "周波数特性(&F)").PerformClick();
+                freqform fqf = ms.OwnedForms.OfType<freqform>().Single();
+                foreach (string second in new[] { "0.3", "0.8" })
+                {
+                    acs.TargetSecondText_Text = second;
+                    using (new Script().Then<snapShotConfScreen>(f => Ui.Click(f, "okButton")))
+                    {
+                        Ui.Click(fqf, "snapShotButton");
+                    }
+                }
+
+                Script s = new Script().Then<freqCompSelectScreen>(f =>
+                {
+                    ListBox from = Ui.Find<ListBox>(f, "listBox1");
+                    Assert.Equal(2, from.Items.Count);
+                    from.SelectedIndex = 1;
+                    Ui.Click(f, "addButton");
+                    Ui.Click(f, "okButton");
+                }).Message(DialogResult.Yes);
+                using (s)
+                {
+                    Ui.Item(ms.MainMenuStrip, "解析(&A)", "周波数比較(&C)").PerformClick();
+                }
+                Assert.Equal("この設定で周波数を比較します。", s.Messages.Single());
+                freqComScreen fcs = ms.OwnedForms.OfType<freqComScreen>().Single();
+                Assert.Equal("- scale.wav 0.8s H4", Ui.Find<Label>(fcs, "legendLabel1").Text);
+                Assert.Equal("", Ui.Find<Label>(fcs, "legendLabel2").Text);
+
+                string text = Path.Combine(dir, "frequencies.txt");
+                using (new Script().File((FileDialog)Ui.Field(fcs, "saveFileDialog"), text))
+                {
+                    ((ToolStripItem)Ui.Field(fcs, "saveFileToolStripButton")).PerformClick();
+                }
+                Assert.StartsWith("Frequency[Hz]\tscale.wav 0.3s A4\tscale.wav 0.8s H4", File.ReadAllText(text));
+            }
+            finally
+            {
+                ms.Dispose();
+            }
+        }
+
+        [Fact]
+        public void FrequencyComparison_SaysSoWithoutSnapshots()
+        {
+            mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100);
+            try
+            {
+                string said = null;
+                Script s = new Script().Then<freqCompSelectScreen>(f =>
+                {
+                    said = Ui.Find<Label>(f, "messageLabel").Text;
+                    Ui.Click(f, "okButton");
+                }).Message(DialogResult.OK);
+                using (s)
+                {
+                    Ui.Item(ms.MainMenuStrip, "解析(&A)", "周波数比較(&C)").PerformClick();
+                }
+                Assert.StartsWith("スナップショットがありません。", said);
+                Assert.Equal("描画するアイテムを指定して下さい。", s.Messages.Single());
+            }
+            finally
+            {
+                ms.Dispose();
+            }
+        }
+
+        [Fact]
+        public void NoteCorrection_ShowsTheNearestNoteAndTheGapInCents()
+        {
+            mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100);
+            try
+            {
+                analysisChartScreen acs = Ui.Chart(ms);
+                acs.TargetSecondText_Text = "0.3";
+                Ui.Item(ms.MainMenuStrip, "解析(&A)", "音程矯正(&N)").PerformClick();
+                noteGapInspecterScreen ng = ms.OwnedForms.OfType<noteGapInspecterScreen>().Single();
+                double played = Math.Round(Convert.ToDouble(acs.PlayerFrequency[2]));
+                Assert.Equal(Convert.ToString(played), Ui.Find<TextBox>(ng, "freqTextBox").Text);
+                Assert.Equal("A4", Ui.Find<Label>(ng, "noteLabel").Text);
+                Assert.Equal("+" + Math.Round(1200 * Math.Log(played / 442, 2), 1) + " セント", Ui.Find<Label>(ng, "centLabel").Text);
+
+                Ui.Find<TextBox>(ng, "freqTextBox").Text = "466";
+                Ui.Click(ng, "calcButton");
+                Assert.Equal("Ais4", Ui.Find<Label>(ng, "noteLabel").Text);
+                Assert.Equal("-8.5 セント", Ui.Find<Label>(ng, "centLabel").Text);
+            }
+            finally
+            {
+                ms.Dispose();
+            }
+        }
+
+        [Fact]
+        public void GapDistribution_ListsEachNoteWithItsAverageGaps()
+        {
+            mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100);
+            try
+            {
+                Ui.Item(ms.MainMenuStrip, "解析(&A)", "音程ずれ分布(&D)").PerformClick();
+                problemNotesScreen pn = ms.OwnedForms.OfType<problemNotesScreen>().Single();
+                ListView list = Ui.Find<ListView>(pn, "noteListView");
+                Assert.Equal(new[] { "A4", "H4", "Cis5", "D5" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+                ArrayList a4 = (ArrayList)Ui.Chart(ms).NoteGapScoreList[0];
+                Assert.Equal(Convert.ToString(Math.Round(Convert.ToDouble(a4[0]), 1)), list.Items[0].SubItems[1].Text);
+                Assert.Equal("---", list.Items[0].SubItems[2].Text);
+            }
+            finally
+            {
+                ms.Dispose();
+            }
+        }
+
+        [Fact]
+        public void RaiseAndBrillianceLists_OpenForTheAnalysedStrategy()
+        {
+            mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100);
+            try
+            {
+                Ui.Item(ms.MainMenuStrip, "解析(&A)", "立ち上がりリスト(&R)").PerformClick();
+                Ui.Item(ms.MainMenuStrip, "解析(&A)", "輝きリスト(&B)").PerformClick();
+                Assert.True(ms.OwnedForms.OfType<edgeAnalysisScreen>().Single().Visible);
+                Assert.True(ms.OwnedForms.OfType<brillianceAnalysisScreen>().Single().Visible);
+                Assert.Equal("輝きリストを表示しました。", Ui.Chart(ms).Comment.Text);
+            }
+            finally
+            {
+                ms.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Vibrato_DrawsTheGapsOfTheNoteAndOpensTheDetailedAnalysis()
+        {
+            mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100);
+            try
+            {
+                analysisChartScreen acs = Ui.Chart(ms);
+                Ui.Item(ms.MainMenuStrip, "解析(&A)", "ヴィブラート診断(&V)").PerformClick();
+                vibrateAnalysisScreen vas = ms.OwnedForms.OfType<vibrateAnalysisScreen>().Single();
+                Assert.Equal("scale.wav", vas.TargetToolStripStatusLabel.Text);
+                acs.TargetSecondText_Text = "0.8";
+                System.Windows.Forms.DataVisualization.Charting.Chart chart = vas.VibrateChart;
+                Assert.Equal(4, chart.Series[0].Points.Count);
+                Assert.Equal(2, chart.Series[2].Points.Count);
+                Assert.Equal("H4", vas.NoteLabel.Text);
+                Assert.Equal("0.8 [s]", vas.TimeToolStripStatusLabel.Text);
+                Assert.Equal(1.0, chart.ChartAreas[0].AxisX.Maximum);
+                vas.TimeTrackBar.Value = 10;
+                typeof(vibrateAnalysisScreen).GetMethod("timeTrackBar_Scroll", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(vas, new object[] { vas.TimeTrackBar, EventArgs.Empty });
+                Assert.Equal(-0.5, chart.ChartAreas[0].AxisX.Minimum);
+
+                Ui.Click(vas, "detailButton");
+                vibrateAnalysisSetting setting = ms.OwnedForms.OfType<vibrateAnalysisSetting>().Single();
+                using (new Script().Message(DialogResult.OK))
+                {
+                    Ui.Click(setting, "analysisButton");
+                }
+                vibrateResultScreen result = ms.MdiChildren.OfType<vibrateResultScreen>().Single();
+                Assert.NotNull(result.GapPictureBox.Image);
+                Assert.NotNull(result.ScorePictureBox.Image);
+            }
+            finally
+            {
+                ms.Dispose();
+            }
+        }
+
+        [Fact]
+        public void WaveTextOutput_WritesTimeAndAmplitudeOfTheRange()
+        {
+            string dir = WaveTests.TempDir();
+            mainscreen ms = Analysed(dir, 2, 16, 44100);
+            try
+            {
+                analysisChartScreen acs = Ui.Chart(ms);
+                string text = Path.Combine(dir, "wave.txt");
+                using (new Script().Then<recTextSettingScreen>(f =>
+                {
+                    Ui.Find<TextBox>(f, "startTimeTextBox").Text = "0.5";
+                    Ui.Find<TextBox>(f, "endTimeTextBox").Text = "0.6";
+                    Ui.Find<TextBox>(f, "fileTextBox").Text = text;
+                    Ui.Click(f, "okButton");
+                }))
+                {
+                    ((ToolStripItem)Ui.Field(acs, "recTextSavetoolStripButton")).PerformClick();
+                }
+                string[] lines = File.ReadAllLines(text);
+                int first = acs.Time.Cast<object>().ToList().FindIndex(t => Convert.ToDouble(t) >= 0.5);
+                Assert.Equal(acs.Time.Cast<object>().Count(t => Convert.ToDouble(t) >= 0.5 && Convert.ToDouble(t) <= 0.6), lines.Length);
+                Assert.Equal(acs.Time[first] + "\t" + acs.WaveData[first], lines[0]);
+            }
+            finally
+            {
+                ms.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AnalysisSummary_SavesOneTabSeparatedRowPerColumn()
+        {
+            string dir = WaveTests.TempDir();
+            mainscreen ms = Analysed(dir, 2, 16, 44100);
+            try
+            {
+                analysisChartScreen acs = Ui.Chart(ms);
+                string text = Path.Combine(dir, "summary.txt");
+                using (new Script().File((FileDialog)Ui.Field(acs, "analysisSummarySaveFileDialog"), text))
+                {
+                    ((ToolStripItem)Ui.Field(acs, "analysisSummaryFileToolStripMenuItem")).PerformClick();
+                }
+                string[] lines = File.ReadAllText(text).Split('\n');
+                Assert.Equal("scale.wav", lines[0]);
+                Assert.Equal("時刻[秒]\t演奏周波数\t目標周波数\t音程ずれ[セント]\t音量\t音名\tノイズアラート", lines[2]);
+                string[] row = lines[5].Split('\t');
+                Assert.Equal(new[] { "0.3", "A4", "OK" }, new[] { row[0], row[5], row[6] });
+                Assert.Equal(acs.AnalysisTimeSeries.Count + 4, lines.Length);
+            }
+            finally
+            {
+                ms.Dispose();
+            }
+        }
     }
 }
