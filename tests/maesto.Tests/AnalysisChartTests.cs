@@ -370,6 +370,7 @@ namespace maesto.Tests
 
                 Ui.Click(vas, "detailButton");
                 vibrateAnalysisSetting setting = ms.OwnedForms.OfType<vibrateAnalysisSetting>().Single();
+                Ui.Find<TextBox>(setting, "endTimeTextBox").Text = "1.5";
                 using (new Script().Message(DialogResult.OK))
                 {
                     Ui.Click(setting, "analysisButton");

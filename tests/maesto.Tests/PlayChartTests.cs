@@ -1,0 +1,158 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace maesto.Tests
+{
+    public class PlayChartTests
+    {
+        private static void Press(recPlay rp, string button)
+        {
+            ((ToolStripItem)Ui.Field(rp, button)).PerformClick();
+        }
+
+        private static string Status(recPlay rp)
+        {
+            return Ui.Text(rp, "toolStripStatusLabel1");
+        }
+
+        [Fact]
+        public void Record_WritesWhatTheDeviceHandsOnToTheWaveFileUntilStop()
+        {
+            string dir = WaveTests.TempDir();
+            byte[] source = WaveTests.Ramp16(2 * 20000);
+            WaveTests.WriteWav(Path.Combine(dir, "in.wav"), 2, 44100, 16, source);
+            Environment.SetEnvironmentVariable("MAESTRO_WAVEIN", Path.Combine(dir, "in.wav"));
+            mainscreen ms = Ui.Start();
+            try
+            {
+                recPlay rp = Ui.Player(ms);
+                string output = Path.Combine(dir, "rec.wav");
+                Ui.Find<TextBox>(rp, "saveTextBox").Text = output;
+                Press(rp, "recToolStripButton");
+                Assert.Equal("録音中", Status(rp));
+                Ui.Pump(() => new FileInfo(output).Length > 44 + source.Length);
+                Press(rp, "stopToolStripButton");
+                Assert.Equal("停止", Status(rp));
+
+                CwavName.Cwav wav = new CwavName.Cwav();
+                Assert.True(wav.loadWav(output));
+                Assert.True(wav.isStereo() && wav.is16bitsPerSample());
+                Assert.Equal(44100u, wav.getSamplesPerSec());
+                short[] got = wav.getWaveData16();
+                Assert.True(got.Length * 2 > source.Length);
+                for (int i = 0; i < source.Length / 2; i++) Assert.Equal(BitConverter.ToInt16(source, i * 2), got[i]);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("MAESTRO_WAVEIN", null);
+                ms.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Record_AsksForTheFileNameFirst()
+        {
+            mainscreen ms = Ui.Start();
+            try
+            {
+                recPlay rp = Ui.Player(ms);
+                using (Script s = new Script().Message(DialogResult.OK))
+                {
+                    Press(rp, "recToolStripButton");
+                    Assert.Equal("出力ファイル名を設定してください。", s.Messages.Single());
+                }
+                Assert.NotEqual("録音中", Status(rp));
+            }
+            finally
+            {
+                ms.Dispose();
+            }
+        }
+
+        [Fact]
+        public void Play_PausesResumesAndStopsWhileTheAnalysedTimeFollows()
+        {
+            mainscreen ms = AnalysisChartTests.Analysed(WaveTests.TempDir(), 2, 16, 44100);
+            try
+            {
+                analysisChartScreen acs = Ui.Chart(ms);
+                recPlay rp = Ui.Player(ms);
+                rp.PlayComboBox.SelectedIndex = 0;
+                Press(rp, "playToolStripButton");
+                Assert.Equal("再生中", Status(rp));
+                Ui.Pump(() => Convert.ToDouble(acs.TargetSecondText_Text) > 0.3);
+                Assert.True(acs.TimeTrackBar.Value > 300);
+
+                Press(rp, "pauseToolStripButton");
+                Assert.Equal("一時停止", Status(rp));
+                DateTime wait = DateTime.Now.AddSeconds(0.3);
+                Ui.Pump(() => DateTime.Now > wait);
+                string paused = acs.TargetSecondText_Text;
+                wait = DateTime.Now.AddSeconds(0.5);
+                Ui.Pump(() => DateTime.Now > wait);
+                Assert.Equal(paused, acs.TargetSecondText_Text);
+
+                Press(rp, "playToolStripButton");
+                Ui.Pump(() => acs.TargetSecondText_Text != paused);
+                Press(rp, "stopToolStripButton");
+                Assert.Equal("停止", Status(rp));
+                Assert.Equal(0, acs.TimeTrackBar.Value);
+
+                Press(rp, "playToolStripButton");
+                Ui.Pump(() => Status(rp) == "再生終了", 10);
+                Assert.Equal("0", acs.TargetSecondText_Text);
+            }
+            finally
+            {
+                ms.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ConcertHall_PlaysTheReverberatedCopyOfAStereoRecording()
+        {
+            string dir = WaveTests.TempDir();
+            mainscreen ms = Ui.Start();
+            try
+            {
+                Ui.Open(ms, Ui.Scale(dir, "hall.wav", 2, 16, 8000, new double[] { 440, 494 }), 0, 1);
+                recPlay rp = Ui.Player(ms);
+                rp.PlayComboBox.SelectedIndex = 0;
+                Press(rp, "proPlayToolStripButton");
+                Assert.Equal("コンサートホール再生", Status(rp));
+                Assert.True(File.Exists(dir + "\\pro_temp_hall.wav"));
+                Press(rp, "stopToolStripButton");
+            }
+            finally
+            {
+                ms.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ConcertHall_IsRefusedForAMonoRecording()
+        {
+            string dir = WaveTests.TempDir();
+            mainscreen ms = Ui.Start();
+            try
+            {
+                Ui.Open(ms, Ui.Scale(dir, "mono.wav", 1, 8, 8000, new double[] { 440, 494 }), 0, 1);
+                recPlay rp = Ui.Player(ms);
+                rp.PlayComboBox.SelectedIndex = 0;
+                using (Script s = new Script().Message(DialogResult.OK))
+                {
+                    Press(rp, "proPlayToolStripButton");
+                    Assert.Equal("プロフェッショナル再生は\r\nモノラル録音に対応していません。", s.Messages.Single());
+                }
+                Assert.False(File.Exists(dir + "\\pro_temp_mono.wav"));
+            }
+            finally
+            {
+                ms.Dispose();
+            }
+        }
+    }
+}
