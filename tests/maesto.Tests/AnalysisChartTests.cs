@@ -209,7 +209,7 @@ namespace maesto.Tests
         }
 
         [Fact]
-        public void FrequencyComparison_DrawsTheChosenSnapshotsAndSavesThem()
+        public void FrequencyComparison_DrawsTheChosenSnapshotsSavesAndPrintsThem()
         {
             string dir = WaveTests.TempDir();
             mainscreen ms = Analysed(dir, 2, 16, 44100);
@@ -250,6 +250,15 @@ namespace maesto.Tests
                     ((ToolStripItem)Ui.Field(fcs, "saveFileToolStripButton")).PerformClick();
                 }
                 Assert.StartsWith("Frequency[Hz]\tscale.wav 0.3s A4\tscale.wav 0.8s H4", File.ReadAllText(text));
+
+                // 既定のプリンター（.ci/run が用意する CUPS-PDF）へ印刷する
+                string pdf = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+                int printed = Directory.Exists(pdf) ? Directory.GetFiles(pdf).Length : 0;
+                using (new Script().Accept((CommonDialog)Ui.Field(fcs, "printDialog")))
+                {
+                    ((ToolStripItem)Ui.Field(fcs, "printToolStripButton")).PerformClick();
+                }
+                Ui.Pump(() => Directory.Exists(pdf) && Directory.GetFiles(pdf).Length > printed, 30);
             }
             finally
             {

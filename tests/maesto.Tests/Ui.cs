@@ -67,6 +67,19 @@ namespace maesto.Tests
             return this;
         }
 
+        // Mono の印刷ダイアログなどを OK で閉じる
+        public Script Accept(CommonDialog dialog)
+        {
+            steps.Enqueue(() =>
+            {
+                Form f = (Form)Ui.Field(dialog, "form");
+                if (f == null || !f.Visible) return false;
+                f.DialogResult = DialogResult.OK;
+                return true;
+            });
+            return this;
+        }
+
         public void Dispose()
         {
             timer.Dispose();
