@@ -10,11 +10,8 @@ namespace maesto
     /// </summary>
     class GraphingScore
     {
-        private mainscreen m_frm;
-
         public GraphingScore(mainscreen frm)
         {
-            m_frm = frm;
         }
 
         public void DrawGraphMain(PictureBox pictureBoxName, ArrayList targetNotePoint, ArrayList staffCharacter, double splitTime, double xLangeMaxTotal, int echoFlag)

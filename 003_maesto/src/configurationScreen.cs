@@ -47,15 +47,23 @@ namespace maesto
             calibrationTextBox.Text = Convert.ToString(m_acs.NoteCalibrationFactor);
 
             tempKeyFlag = m_acs.KeyFlag;
-            for (int i = 0; i < m_acs.KeyCommentArray.Count; i++)
+            temperamentLabel.Text = temperamentName(m_acs);
+        }
+
+        /// <summary>
+        /// 解析チャートの音律の表示名（平均律、純正律 ハ長調（C dur） など）
+        /// </summary>
+        internal static string temperamentName(analysisChartScreen acs)
+        {
+            for (int i = 0; i < acs.KeyCommentArray.Count; i++)
             {
-                ArrayList key = (ArrayList)m_acs.KeyCommentArray[i];
-                if (Convert.ToString(key[0]) == tempKeyFlag)
+                ArrayList key = (ArrayList)acs.KeyCommentArray[i];
+                if (Convert.ToString(key[0]) == acs.KeyFlag)
                 {
-                    temperamentLabel.Text = (i == 0 ? "" : "純正律 ") + Convert.ToString(key[1]);
-                    break;
+                    return (i == 0 ? "" : "純正律 ") + Convert.ToString(key[1]);
                 }
             }
+            return acs.KeyFlag;
         }
 
         /// <summary>

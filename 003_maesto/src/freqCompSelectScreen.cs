@@ -20,15 +20,11 @@ namespace maesto
         private System.Windows.Forms.Button okButton;
         private System.Windows.Forms.Button cancelButton;
 
-        private mainscreen m_frm;
-        private analysisChartScreen m_acs;
         private freqform m_fqf;
 
         public freqCompSelectScreen(mainscreen frm, analysisChartScreen acs, freqform fqf)
         {
             InitializeComponent();
-            m_frm = frm;
-            m_acs = acs;
             m_fqf = fqf;
 
             if (m_fqf == null || m_fqf.IsDisposed || m_fqf.FreqCompArray.Count == 0)

@@ -163,17 +163,7 @@ namespace maesto
         /// </summary>
         public void conditionUpdate()
         {
-            string temperament = m_acs.KeyFlag;
-            for (int i = 0; i < m_acs.KeyCommentArray.Count; i++)
-            {
-                ArrayList key = (ArrayList)m_acs.KeyCommentArray[i];
-                if (Convert.ToString(key[0]) == m_acs.KeyFlag)
-                {
-                    temperament = (i == 0 ? "" : "純正律 ") + Convert.ToString(key[1]);
-                    break;
-                }
-            }
-            conditionLabel.Text = "センターA: " + Convert.ToString(m_acs.CenterA) + " Hz   音律: " + temperament;
+            conditionLabel.Text = "センターA: " + Convert.ToString(m_acs.CenterA) + " Hz   音律: " + configurationScreen.temperamentName(m_acs);
         }
 
         /// <summary>

@@ -13,12 +13,10 @@ namespace maesto
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.TextBox guideTextBox;
         private System.Windows.Forms.Button closeButton;
-        private mainscreen m_frm;
 
         public operationHelpScreen(mainscreen frm)
         {
             InitializeComponent();
-            m_frm = frm;
         }
 
         protected override void Dispose(bool disposing)
