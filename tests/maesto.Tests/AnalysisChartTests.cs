@@ -29,8 +29,7 @@ namespace maesto.Tests
         [Fact]
         public void BasicAnalysis_FindsTheNotesAndDrawsTheGraphs()
         {
-            mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100);
-            try
+            using (mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100))
             {
                 analysisChartScreen acs = Ui.Chart(ms);
                 Assert.Equal("基礎解析を終了しました。", acs.Comment.Text);
@@ -48,10 +47,6 @@ namespace maesto.Tests
                 Assert.NotNull(sf.ScorePictureBox.Image);
                 Assert.Equal("平均律   ", Ui.Text(sf, "keyToolStripStatusLabel"));
                 Assert.True(ms.FreqToolStripMenuItem.Enabled && ms.VibAnaVToolStripMenuItem.Enabled && ms.BrillToolStripMenuItem.Enabled);
-            }
-            finally
-            {
-                ms.Dispose();
             }
         }
 
@@ -75,8 +70,7 @@ namespace maesto.Tests
         [Fact]
         public void Settings_ChangeTheNextAnalysis()
         {
-            mainscreen ms = Loaded(WaveTests.TempDir());
-            try
+            using (mainscreen ms = Loaded(WaveTests.TempDir()))
             {
                 analysisChartScreen acs = Ui.Chart(ms);
                 Settings(ms, f =>
@@ -104,17 +98,12 @@ namespace maesto.Tests
                 Assert.Equal(0.04 * 6, Convert.ToDouble(acs.AnalysisTimeSeries[5]), 9);
                 Assert.Equal("純正律 ハ長調（C dur）   ", Ui.Text(Ui.Strategies(ms)[0], "keyToolStripStatusLabel"));
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void Settings_RefuseWhatIsNotANumberAndCancelChangesNothing()
         {
-            mainscreen ms = Loaded(WaveTests.TempDir());
-            try
+            using (mainscreen ms = Loaded(WaveTests.TempDir()))
             {
                 analysisChartScreen acs = Ui.Chart(ms);
                 Script s = new Script();
@@ -135,18 +124,13 @@ namespace maesto.Tests
                 Assert.Equal(0.1, acs.SplitTime);
                 s.Dispose();
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void FrequencyWindow_ShowsTheSpectrumAtTheChosenTimeSavesItAndTakesSnapshots()
         {
             string dir = WaveTests.TempDir();
-            mainscreen ms = Analysed(dir, 2, 16, 44100);
-            try
+            using (mainscreen ms = Analysed(dir, 2, 16, 44100))
             {
                 analysisChartScreen acs = Ui.Chart(ms);
                 Ui.Item(ms.MainMenuStrip, "解析(&A)", "周波数特性(&F)").PerformClick();
@@ -176,17 +160,12 @@ namespace maesto.Tests
                 Assert.Equal("0.3", ((ArrayList)fqf.FreqCompArray[1])[0]);
                 Assert.Equal("A4", ((ArrayList)fqf.FreqCompArray[2])[0]);
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void TimeTrackBar_MovesTheAnalysedTimeAndTheCursors()
         {
-            mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100);
-            try
+            using (mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100))
             {
                 analysisChartScreen acs = Ui.Chart(ms);
                 acs.TargetSecondText_Text = "1.2";
@@ -202,18 +181,13 @@ namespace maesto.Tests
                 Assert.Equal(6, acs.FftTargetColumn);
                 Assert.Equal("0.7", Ui.Field(Ui.Strategies(ms)[0], "targetSecond"));
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void FrequencyComparison_DrawsTheChosenSnapshotsSavesAndPrintsThem()
         {
             string dir = WaveTests.TempDir();
-            mainscreen ms = Analysed(dir, 2, 16, 44100);
-            try
+            using (mainscreen ms = Analysed(dir, 2, 16, 44100))
             {
                 analysisChartScreen acs = Ui.Chart(ms);
                 Ui.Item(ms.MainMenuStrip, "解析(&A)", "周波数特性(&F)").PerformClick();
@@ -260,17 +234,12 @@ namespace maesto.Tests
                 }
                 Ui.Pump(() => Directory.Exists(pdf) && Directory.GetFiles(pdf).Length > printed, 30);
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void FrequencyComparison_SaysSoWithoutSnapshots()
         {
-            mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100);
-            try
+            using (mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100))
             {
                 string said = null;
                 Script s = new Script().Then<freqCompSelectScreen>(f =>
@@ -285,17 +254,12 @@ namespace maesto.Tests
                 Assert.StartsWith("スナップショットがありません。", said);
                 Assert.Equal("描画するアイテムを指定して下さい。", s.Messages.Single());
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void NoteCorrection_ShowsTheNearestNoteAndTheGapInCents()
         {
-            mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100);
-            try
+            using (mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100))
             {
                 analysisChartScreen acs = Ui.Chart(ms);
                 acs.TargetSecondText_Text = "0.3";
@@ -311,17 +275,12 @@ namespace maesto.Tests
                 Assert.Equal("Ais4", Ui.Find<Label>(ng, "noteLabel").Text);
                 Assert.Equal("-8.5 セント", Ui.Find<Label>(ng, "centLabel").Text);
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void GapDistribution_ListsEachNoteWithItsAverageGaps()
         {
-            mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100);
-            try
+            using (mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100))
             {
                 Ui.Item(ms.MainMenuStrip, "解析(&A)", "音程ずれ分布(&D)").PerformClick();
                 problemNotesScreen pn = ms.OwnedForms.OfType<problemNotesScreen>().Single();
@@ -331,17 +290,12 @@ namespace maesto.Tests
                 Assert.Equal(Convert.ToString(Math.Round(Convert.ToDouble(a4[0]), 1)), list.Items[0].SubItems[1].Text);
                 Assert.Equal("---", list.Items[0].SubItems[2].Text);
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void RaiseAndBrillianceLists_OpenForTheAnalysedStrategy()
         {
-            mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100);
-            try
+            using (mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100))
             {
                 Ui.Item(ms.MainMenuStrip, "解析(&A)", "立ち上がりリスト(&R)").PerformClick();
                 Ui.Item(ms.MainMenuStrip, "解析(&A)", "輝きリスト(&B)").PerformClick();
@@ -349,17 +303,12 @@ namespace maesto.Tests
                 Assert.True(ms.OwnedForms.OfType<brillianceAnalysisScreen>().Single().Visible);
                 Assert.Equal("輝きリストを表示しました。", Ui.Chart(ms).Comment.Text);
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void Vibrato_DrawsTheGapsOfTheNoteAndOpensTheDetailedAnalysis()
         {
-            mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100);
-            try
+            using (mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100))
             {
                 analysisChartScreen acs = Ui.Chart(ms);
                 Ui.Item(ms.MainMenuStrip, "解析(&A)", "ヴィブラート診断(&V)").PerformClick();
@@ -388,18 +337,13 @@ namespace maesto.Tests
                 Assert.NotNull(result.GapPictureBox.Image);
                 Assert.NotNull(result.ScorePictureBox.Image);
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void WaveTextOutput_WritesTimeAndAmplitudeOfTheRange()
         {
             string dir = WaveTests.TempDir();
-            mainscreen ms = Analysed(dir, 2, 16, 44100);
-            try
+            using (mainscreen ms = Analysed(dir, 2, 16, 44100))
             {
                 analysisChartScreen acs = Ui.Chart(ms);
                 string text = Path.Combine(dir, "wave.txt");
@@ -418,18 +362,13 @@ namespace maesto.Tests
                 Assert.Equal(acs.Time.Cast<object>().Count(t => Convert.ToDouble(t) >= 0.5 && Convert.ToDouble(t) <= 0.6), lines.Length);
                 Assert.Equal(acs.Time[first] + "\t" + acs.WaveData[first], lines[0]);
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void AnalysisSummary_SavesOneTabSeparatedRowPerColumn()
         {
             string dir = WaveTests.TempDir();
-            mainscreen ms = Analysed(dir, 2, 16, 44100);
-            try
+            using (mainscreen ms = Analysed(dir, 2, 16, 44100))
             {
                 analysisChartScreen acs = Ui.Chart(ms);
                 string text = Path.Combine(dir, "summary.txt");
@@ -443,10 +382,6 @@ namespace maesto.Tests
                 string[] row = lines[5].Split('\t');
                 Assert.Equal(new[] { "0.3", "A4", "OK" }, new[] { row[0], row[5], row[6] });
                 Assert.Equal(acs.AnalysisTimeSeries.Count + 4, lines.Length);
-            }
-            finally
-            {
-                ms.Dispose();
             }
         }
     }

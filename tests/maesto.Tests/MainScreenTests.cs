@@ -37,8 +37,7 @@ namespace maesto.Tests
         public void NewStrategy_OpensAWindowOnlyOnceTheLastOneIsUsed()
         {
             string dir = WaveTests.TempDir();
-            mainscreen ms = Ui.Start();
-            try
+            using (mainscreen ms = Ui.Start())
             {
                 ToolStripItem menu = Ui.Item(ms.MainMenuStrip, "ファイル(&F)", "新規作成(&N)");
                 menu.PerformClick();
@@ -59,18 +58,13 @@ namespace maesto.Tests
                 }
                 Assert.Equal(20, ms.MdiChildren.Length);
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void OpenRecording_FillsTheStrategyAndCutsTheRange()
         {
             string dir = WaveTests.TempDir();
-            mainscreen ms = Ui.Start();
-            try
+            using (mainscreen ms = Ui.Start())
             {
                 Ui.Open(ms, Ui.Scale(dir, "stereo.wav", 2, 16, 44100, scale), 0.5, 1.5);
                 statusform1 sf = Ui.Strategies(ms)[0];
@@ -95,18 +89,13 @@ namespace maesto.Tests
                 Assert.Equal(new[] { "stereo.wav", "mono.wav" }, Ui.Chart(ms).AnalysisTargetComboBox.Items.Cast<string>().ToArray());
                 Assert.Equal(new[] { "stereo.wav", "mono.wav" }, Ui.Player(ms).PlayComboBox.Items.Cast<string>().ToArray());
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void AnalysisRange_RefusesWhatIsOutsideTheRecordingAndCancelLoadsNothing()
         {
             string dir = WaveTests.TempDir();
-            mainscreen ms = Ui.Start();
-            try
+            using (mainscreen ms = Ui.Start())
             {
                 string[][] wrong = { new[] { "1", "0.5" }, new[] { "0", "9" }, new[] { "-1", "1" }, new[] { "a", "1" } };
                 Script s = new Script().File((FileDialog)Ui.Field(ms, "waveOpenFileDialog"), Ui.Scale(dir, "a.wav", 1, 8, 8000, scale));
@@ -130,10 +119,6 @@ namespace maesto.Tests
                 Assert.Empty(Ui.Chart(ms).AnalysisTargetComboBox.Items);
                 Assert.Equal("", Ui.Strategies(ms)[0].StemonoToolStripStatusLabel_Text);
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
@@ -151,8 +136,7 @@ namespace maesto.Tests
         [Fact]
         public void View_ReopensAClosedChartWithTheLoadedStrategies()
         {
-            mainscreen ms = Ui.Start();
-            try
+            using (mainscreen ms = Ui.Start())
             {
                 Ui.Open(ms, Ui.Scale(WaveTests.TempDir(), "a.wav", 1, 8, 8000, scale), 0, 1);
                 Ui.Chart(ms).Close();
@@ -163,17 +147,12 @@ namespace maesto.Tests
                 Assert.Equal("a.wav", Ui.Player(ms).PlayComboBox.Items.Cast<string>().Single());
                 Assert.True(Ui.Chart(ms).Visible && Ui.Player(ms).Visible);
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void Window_CascadesAndTilesTheStrategies()
         {
-            mainscreen ms = Ui.Start();
-            try
+            using (mainscreen ms = Ui.Start())
             {
                 Ui.Open(ms, Ui.Scale(WaveTests.TempDir(), "a.wav", 1, 8, 8000, scale), 0, 1);
                 Ui.Item(ms.MainMenuStrip, "ファイル(&F)", "新規作成(&N)").PerformClick();
@@ -184,17 +163,12 @@ namespace maesto.Tests
                 Ui.Item(ms.MainMenuStrip, "ウィンドウ(&W)", "重ねて表示(&C)").PerformClick();
                 Assert.True(sf[0].Top != sf[1].Top && sf[0].Left != sf[1].Left);
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void Help_ShowsTheGuideTheManualRegistrationAndVersion()
         {
-            mainscreen ms = Ui.Start();
-            try
+            using (mainscreen ms = Ui.Start())
             {
                 Ui.Item(ms.MainMenuStrip, "ヘルプ(&H)", "オペレーションガイド(&G)").PerformClick();
                 Assert.True(ms.OwnedForms.OfType<operationHelpScreen>().Single().Visible);
@@ -213,17 +187,12 @@ namespace maesto.Tests
                 // このマシンには PDF を開くものがなく、Mono の WebBrowser は何もしない：落ちないことだけを見る
                 Ui.Item(ms.MainMenuStrip, "ヘルプ(&H)", "オンラインマニュアル(&M)").PerformClick();
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void StrategyClose_AsksAndTakesTheStrategyOutOfBothLists()
         {
-            mainscreen ms = Ui.Start();
-            try
+            using (mainscreen ms = Ui.Start())
             {
                 string dir = WaveTests.TempDir();
                 Ui.Open(ms, Ui.Scale(dir, "a.wav", 1, 8, 8000, scale), 0, 1);
@@ -242,10 +211,6 @@ namespace maesto.Tests
                 Assert.True(a.IsDisposed);
                 Assert.Equal("b.wav", Ui.Chart(ms).AnalysisTargetComboBox.Items.Cast<string>().Single());
                 Assert.Equal("b.wav", Ui.Player(ms).PlayComboBox.Items.Cast<string>().Single());
-            }
-            finally
-            {
-                ms.Dispose();
             }
         }
     }

@@ -55,8 +55,7 @@ namespace maesto.Tests
         [Fact]
         public void Record_AsksForTheFileNameFirst()
         {
-            mainscreen ms = Ui.Start();
-            try
+            using (mainscreen ms = Ui.Start())
             {
                 recPlay rp = Ui.Player(ms);
                 using (Script s = new Script().Message(DialogResult.OK))
@@ -66,17 +65,12 @@ namespace maesto.Tests
                 }
                 Assert.NotEqual("録音中", Status(rp));
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void Play_PausesResumesAndStopsWhileTheAnalysedTimeFollows()
         {
-            mainscreen ms = AnalysisChartTests.Analysed(WaveTests.TempDir(), 2, 16, 44100);
-            try
+            using (mainscreen ms = AnalysisChartTests.Analysed(WaveTests.TempDir(), 2, 16, 44100))
             {
                 analysisChartScreen acs = Ui.Chart(ms);
                 recPlay rp = Ui.Player(ms);
@@ -105,18 +99,13 @@ namespace maesto.Tests
                 Ui.Pump(() => Status(rp) == "再生終了", 10);
                 Assert.Equal("0", acs.TargetSecondText_Text);
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void ConcertHall_PlaysTheReverberatedCopyOfAStereoRecording()
         {
             string dir = WaveTests.TempDir();
-            mainscreen ms = Ui.Start();
-            try
+            using (mainscreen ms = Ui.Start())
             {
                 Ui.Open(ms, Ui.Scale(dir, "hall.wav", 2, 16, 8000, new double[] { 440, 494 }), 0, 1);
                 recPlay rp = Ui.Player(ms);
@@ -126,18 +115,13 @@ namespace maesto.Tests
                 Assert.True(File.Exists(dir + "\\pro_temp_hall.wav"));
                 Press(rp, "stopToolStripButton");
             }
-            finally
-            {
-                ms.Dispose();
-            }
         }
 
         [Fact]
         public void ConcertHall_IsRefusedForAMonoRecording()
         {
             string dir = WaveTests.TempDir();
-            mainscreen ms = Ui.Start();
-            try
+            using (mainscreen ms = Ui.Start())
             {
                 Ui.Open(ms, Ui.Scale(dir, "mono.wav", 1, 8, 8000, new double[] { 440, 494 }), 0, 1);
                 recPlay rp = Ui.Player(ms);
@@ -148,10 +132,6 @@ namespace maesto.Tests
                     Assert.Equal("プロフェッショナル再生は\r\nモノラル録音に対応していません。", s.Messages.Single());
                 }
                 Assert.False(File.Exists(dir + "\\pro_temp_mono.wav"));
-            }
-            finally
-            {
-                ms.Dispose();
             }
         }
     }
