@@ -11,8 +11,6 @@ namespace maesto.Tests
     {
         private static readonly double[] scale = { 440, 494, 554, 587 };
 
-        public static double Calibration = 10;
-
         // 録音を開いて基礎解析まで済ませる
         internal static mainscreen Analysed(string dir, int channels, int bits, int rate)
         {
@@ -21,7 +19,6 @@ namespace maesto.Tests
             Ui.Open(ms, path, 0, 2);
             analysisChartScreen acs = Ui.Chart(ms);
             acs.AnalysisTargetComboBox.SelectedIndex = 0;
-            acs.NoteCalibrationFactor = Calibration;
             acs.AnaToolStripButton.PerformClick();
             return ms;
         }
@@ -328,7 +325,7 @@ namespace maesto.Tests
 
                 Ui.Click(vas, "detailButton");
                 vibrateAnalysisSetting setting = ms.OwnedForms.OfType<vibrateAnalysisSetting>().Single();
-                Ui.Find<TextBox>(setting, "endTimeTextBox").Text = "1.5";
+                Assert.Equal("1.9", Ui.Find<TextBox>(setting, "endTimeTextBox").Text);
                 using (new Script().Message(DialogResult.OK))
                 {
                     Ui.Click(setting, "analysisButton");

@@ -77,10 +77,16 @@ namespace maesto.Tests
                 rp.PlayComboBox.SelectedIndex = 0;
                 Press(rp, "playToolStripButton");
                 Assert.Equal("再生中", Status(rp));
-                Ui.Pump(() => Convert.ToDouble(acs.TargetSecondText_Text) > 0.3);
-                Assert.True(acs.TimeTrackBar.Value > 300);
-
-                Press(rp, "pauseToolStripButton");
+                int track = 0;
+                using (Script s = new Script().When(() => Convert.ToDouble(acs.TargetSecondText_Text) > 0.3, () =>
+                {
+                    track = acs.TimeTrackBar.Value;
+                    Press(rp, "pauseToolStripButton");
+                }))
+                {
+                    Ui.Pump(() => s.Done);
+                }
+                Assert.True(track > 300);
                 Assert.Equal("一時停止", Status(rp));
                 DateTime wait = DateTime.Now.AddSeconds(0.3);
                 Ui.Pump(() => DateTime.Now > wait);
@@ -123,9 +129,14 @@ namespace maesto.Tests
             string dir = WaveTests.TempDir();
             using (mainscreen ms = Ui.Start())
             {
+                Ui.Open(ms, Ui.Scale(dir, "stereo.wav", 2, 16, 8000, new double[] { 440, 494 }), 0, 1);
                 Ui.Open(ms, Ui.Scale(dir, "mono.wav", 1, 8, 8000, new double[] { 440, 494 }), 0, 1);
                 recPlay rp = Ui.Player(ms);
+                // ステレオの録音を再生して止めてから、モノラルの録音を選ぶ
                 rp.PlayComboBox.SelectedIndex = 0;
+                Press(rp, "playToolStripButton");
+                Press(rp, "stopToolStripButton");
+                rp.PlayComboBox.SelectedIndex = 1;
                 using (Script s = new Script().Message(DialogResult.OK))
                 {
                     Press(rp, "proPlayToolStripButton");

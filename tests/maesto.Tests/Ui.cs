@@ -36,6 +36,18 @@ namespace maesto.Tests
             return this;
         }
 
+        // 条件が満たされたら動かす（再生中は画面の更新が続き、DoEvents が再生の終わりまで戻らないことがあるため）
+        public Script When(Func<bool> until, Action act)
+        {
+            steps.Enqueue(() =>
+            {
+                if (!until()) return false;
+                act();
+                return true;
+            });
+            return this;
+        }
+
         // Mono の MessageBox に答え、その文を残す
         public Script Message(DialogResult answer)
         {

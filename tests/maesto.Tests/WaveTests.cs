@@ -39,8 +39,8 @@ namespace maesto.Tests
             Complex[] x = new Complex[n];
             for (int j = 0; j < n; j++) x[j] = new Complex(3.0 * Math.Sin(2 * Math.PI * 37 * j / n), 0);
             Complex[] X = new FourieTransform().SplitRadixFourieTransform(n, x);
-            Assert.Equal(3.0 * n / 2, X[37].norm, 6);
-            Assert.Equal(3.0 * n / 2, X[n - 37].norm, 6);
+            Assert.Equal(Math.Pow(3.0 * n / 2, 2), X[37].norm, 6);
+            Assert.Equal(Math.Pow(3.0 * n / 2, 2), X[n - 37].norm, 6);
             Assert.True(X[36].norm < 1e-6 && X[0].norm < 1e-6);
 
             int m = 16;

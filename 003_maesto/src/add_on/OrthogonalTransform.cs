@@ -21,11 +21,11 @@ namespace BelraVan.Math.OrthogonalTransform
         }
 
         /// <summary>
-        /// 絶対値
+        /// ノルム（絶対値の二乗、パワー）
         /// </summary>
         public double norm
         {
-            get { return System.Math.Sqrt(r * r + i * i); }
+            get { return r * r + i * i; }
         }
     }
 

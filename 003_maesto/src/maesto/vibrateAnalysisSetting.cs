@@ -70,9 +70,9 @@ namespace maesto
 
             startTimeTextBox.Text = "0";
 
-            if (Math.Floor((m_frm.AnalysisEndTime - m_frm.AnalysisStartTime) * 10) / 10 <= 6)
+            if (Math.Floor(m_acs.RecordTime * 10) / 10 <= 6)
             {
-                endTimeTextBox.Text = Convert.ToString(Math.Floor((m_frm.AnalysisEndTime - m_frm.AnalysisStartTime) * 10) / 10);
+                endTimeTextBox.Text = Convert.ToString(Math.Floor(m_acs.RecordTime * 10) / 10);
             }
             else
             {

@@ -314,8 +314,25 @@ namespace maesto
 				return;
 			}
 
+			filePathSet = m_frm.FilePathSet;
+
+			for (int targetCount = 0; targetCount < filePathSet.Count; targetCount++)
+			{
+				if (System.Convert.ToString(playComboBox.Text) == System.Convert.ToString(((ArrayList)filePathSet[targetCount])[0]))
+				{
+					anaTargetNum = targetCount;
+					break;
+				}
+
+				else if (playComboBox.Text == "")
+				{
+					MessageBox.Show("再生音源を選択して下さい。", "注意");
+					return;
+				}
+			}
+
 			//モノラル再生ならプロフェッショナル再生できない
-			else if (m_sf[anaTargetNum].StemonoToolStripStatusLabel_Text == "MONO")
+			if (m_sf[anaTargetNum].StemonoToolStripStatusLabel_Text == "MONO")
 			{
 				MessageBox.Show("プロフェッショナル再生は\r\nモノラル録音に対応していません。", "注意");
 				return;
@@ -345,23 +362,6 @@ namespace maesto
 
 				else
 				{
-					filePathSet = m_frm.FilePathSet;
-
-					for (int targetCount = 0; targetCount < filePathSet.Count; targetCount++)
-					{
-						if (System.Convert.ToString(playComboBox.Text) == System.Convert.ToString(((ArrayList)filePathSet[targetCount])[0]))
-						{
-							anaTargetNum = targetCount;
-							break;
-						}
-
-						else if (playComboBox.Text == "")
-						{
-							MessageBox.Show("再生音源を選択して下さい。", "注意");
-							return;
-						}
-					}
-
 					sound_stop();
 					sound_close();
 
