@@ -326,7 +326,7 @@ namespace maesto
             writer.Write("\t");
 
             int columnCount = ((ArrayList)m_fqf.FreqCompArray[0]).Count;
-            int rowEnd = m_fqf.FreqCompArray.Count - 3;
+            int rowEnd = m_fqf.FreqCompArray.Count;
 
             //見出し
             for (int f = 0; f < columnCount; f++)

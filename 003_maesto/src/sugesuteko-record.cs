@@ -19,14 +19,19 @@ namespace maesto
             Result = mciSendString("record recsound", "", 0, 0);
         }
 
-        public void preserveButtonClick(string recordingSaveFileName)
+        public bool preserveButtonClick(string recordingSaveFileName)
         {
-            //録音したものを指定されたファイルに保存する
+            //録音したものを指定されたファイルに保存する（保存できなければ録音を残したまま false を返す）
             int Result;
-            Result = mciSendString("save recsound " + recordingSaveFileName, "", 0, 0);
+            Result = mciSendString("save recsound \"" + recordingSaveFileName + "\"", "", 0, 0);
+            if (Result != 0)
+            {
+                return false;
+            }
 
             //録音操作を終了する
             Result = mciSendString("close recsound ", "", 0, 0);
+            return true;
         }
 
     }

@@ -177,6 +177,7 @@ namespace maesto.Tests
                 Assert.Equal("0.7", acs.TargetSecondText_Text);
                 Assert.Equal(6, acs.FftTargetColumn);
                 Assert.Equal("0.7", Ui.Field(Ui.Strategies(ms)[0], "targetSecond"));
+                Assert.Empty(ms.OwnedForms.OfType<freqform>());
             }
         }
 
@@ -221,6 +222,7 @@ namespace maesto.Tests
                     ((ToolStripItem)Ui.Field(fcs, "saveFileToolStripButton")).PerformClick();
                 }
                 Assert.StartsWith("Frequency[Hz]\tscale.wav 0.3s A4\tscale.wav 0.8s H4", File.ReadAllText(text));
+                Assert.Equal(fqf.FreqCompArray.Count - 2, File.ReadAllLines(text).Length);
 
                 // 既定のプリンター（.ci/run が用意する CUPS-PDF）へ印刷する
                 string pdf = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
@@ -296,9 +298,75 @@ namespace maesto.Tests
             {
                 Ui.Item(ms.MainMenuStrip, "解析(&A)", "立ち上がりリスト(&R)").PerformClick();
                 Ui.Item(ms.MainMenuStrip, "解析(&A)", "輝きリスト(&B)").PerformClick();
-                Assert.True(ms.OwnedForms.OfType<edgeAnalysisScreen>().Single().Visible);
+                edgeAnalysisScreen eas = ms.OwnedForms.OfType<edgeAnalysisScreen>().Single();
+                Assert.True(eas.Visible);
                 Assert.True(ms.OwnedForms.OfType<brillianceAnalysisScreen>().Single().Visible);
                 Assert.Equal("輝きリストを表示しました。", Ui.Chart(ms).Comment.Text);
+
+                // 音の間隔の最大は 0.5 秒（1 秒に切り上げ）：1 秒の目盛りは 150 px 先
+                System.Drawing.Bitmap first = (System.Drawing.Bitmap)Ui.Find<PictureBox>(eas, "pictureBox1").Image;
+                Assert.Equal(System.Drawing.Color.YellowGreen.ToArgb(), first.GetPixel(165, 38).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void RaiseList_OpensForAHeldNoteWithoutChanges()
+        {
+            string dir = WaveTests.TempDir();
+            using (mainscreen ms = Ui.Start())
+            {
+                Ui.Open(ms, Ui.Scale(dir, "held.wav", 2, 16, 44100, new double[] { 440, 440, 440, 440 }), 0, 2);
+                Ui.Chart(ms).AnalysisTargetComboBox.SelectedIndex = 0;
+                Ui.Chart(ms).AnaToolStripButton.PerformClick();
+                // Load の中の例外は Mono では例外の画面になる：それを受け取る
+                Exception thrown = null;
+                System.Threading.ThreadExceptionEventHandler caught = (s, e) => thrown = e.Exception;
+                Application.ThreadException += caught;
+                Ui.Item(ms.MainMenuStrip, "解析(&A)", "立ち上がりリスト(&R)").PerformClick();
+                Application.ThreadException -= caught;
+                Assert.Null(thrown);
+                Assert.True(ms.OwnedForms.OfType<edgeAnalysisScreen>().Single().Visible);
+                Assert.Equal("立ち上がりリストを表示しました。", Ui.Chart(ms).Comment.Text);
+            }
+        }
+
+        // 300 + 350 + 2100 Hz の和音（2100 Hz が最大）を 1 秒、続いてごく小さな A4 を 1 秒
+        [Fact]
+        public void Analyses_TakeTheLowestSubharmonicThatPassesAndDropQuietColumns()
+        {
+            string dir = WaveTests.TempDir();
+            byte[] data = new byte[2 * 44100 * 2];
+            for (int n = 0; n < 2 * 44100; n++)
+            {
+                double t = (double)n / 44100;
+                double v = n < 44100
+                    ? 0.1 * Math.Sin(2 * Math.PI * 300 * t) + 0.1 * Math.Sin(2 * Math.PI * 350 * t) + 0.4 * Math.Sin(2 * Math.PI * 2100 * t)
+                    : 0.0005 * Math.Sin(2 * Math.PI * 440 * t);
+                short s = (short)(v * 32767);
+                data[n * 2] = (byte)(s & 0xff);
+                data[n * 2 + 1] = (byte)((s >> 8) & 0xff);
+            }
+            WaveTests.WriteWav(Path.Combine(dir, "chord.wav"), 1, 44100, 16, data);
+            using (mainscreen ms = Ui.Start())
+            {
+                Ui.Open(ms, Path.Combine(dir, "chord.wav"), 0, 2);
+                analysisChartScreen acs = Ui.Chart(ms);
+                acs.AnalysisTargetComboBox.SelectedIndex = 0;
+                acs.AnaToolStripButton.PerformClick();
+                Assert.Equal("D4", acs.TargetNoteName[4]);
+                Assert.Equal("ノイズ: 音量(小)", acs.NoiseAlert[14]);
+
+                Ui.Item(ms.MainMenuStrip, "解析(&A)", "ヴィブラート診断(&V)").PerformClick();
+                Ui.Click(ms.OwnedForms.OfType<vibrateAnalysisScreen>().Single(), "detailButton");
+                vibrateAnalysisSetting setting = ms.OwnedForms.OfType<vibrateAnalysisSetting>().Single();
+                using (new Script().Message(DialogResult.OK))
+                {
+                    Ui.Click(setting, "analysisButton");
+                }
+                ArrayList played = (ArrayList)Ui.Field(setting, "vibPlayerFrequency");
+                ArrayList points = (ArrayList)Ui.Field(setting, "vibTargetNotePoint");
+                Assert.InRange(Convert.ToDouble(played[22]), 295, 305);
+                Assert.True(points.Cast<int>().Skip(100).All(p => p == 10000));
             }
         }
 
@@ -313,7 +381,7 @@ namespace maesto.Tests
                 Assert.Equal("scale.wav", vas.TargetToolStripStatusLabel.Text);
                 acs.TargetSecondText_Text = "0.8";
                 System.Windows.Forms.DataVisualization.Charting.Chart chart = vas.VibrateChart;
-                Assert.Equal(4, chart.Series[0].Points.Count);
+                Assert.Equal(5, chart.Series[0].Points.Count);
                 Assert.Equal(2, chart.Series[2].Points.Count);
                 Assert.Equal("H4", vas.NoteLabel.Text);
                 Assert.Equal("0.8 [s]", vas.TimeToolStripStatusLabel.Text);
@@ -326,8 +394,16 @@ namespace maesto.Tests
                 Ui.Click(vas, "detailButton");
                 vibrateAnalysisSetting setting = ms.OwnedForms.OfType<vibrateAnalysisSetting>().Single();
                 Assert.Equal("1.9", Ui.Find<TextBox>(setting, "endTimeTextBox").Text);
+                using (Script s = new Script().Message(DialogResult.OK))
+                {
+                    Ui.Find<TextBox>(setting, "endTimeTextBox").Text = "1.9秒";
+                    Ui.Click(setting, "analysisButton");
+                    Assert.Equal("録音の範囲内で、開始時刻 < 終了時刻 となるように、6秒間以内で指定して下さい。", s.Messages.Single());
+                }
+                // 1秒に満たない区間も解析する
                 using (new Script().Message(DialogResult.OK))
                 {
+                    Ui.Find<TextBox>(setting, "endTimeTextBox").Text = "0.5";
                     Ui.Click(setting, "analysisButton");
                 }
                 vibrateResultScreen result = ms.MdiChildren.OfType<vibrateResultScreen>().Single();

@@ -57,6 +57,15 @@ namespace maesto.Tests
                     Assert.Equal("ストラテジー作成は20個までです。", s.Messages.Single());
                 }
                 Assert.Equal(20, ms.MdiChildren.Length);
+
+                // 21個目の録音は、読み込みの失敗を知らせて何も加えない
+                using (Script s = new Script().File((FileDialog)Ui.Field(ms, "waveOpenFileDialog"), Ui.Scale(dir, "t.wav", 1, 8, 8000, scale))
+                    .Message(DialogResult.OK).Message(DialogResult.OK))
+                {
+                    Ui.Item(ms.MainMenuStrip, "ファイル(&F)", "開く(&O)", "録音ファイル(&R)").PerformClick();
+                    Assert.Equal("ストラテジー作成は20個までです。", s.Messages[0]);
+                }
+                Assert.Equal(20, ms.FilePathSet.Count);
             }
         }
 

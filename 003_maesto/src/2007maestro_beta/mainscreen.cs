@@ -638,12 +638,14 @@ namespace maesto
 							catch(System.SystemException ex)
 							{
 								System.Windows.Forms.MessageBox.Show(ex.ToString());
+								return;
 							}
 							wav=null;
 						}
 						catch(System.SystemException ex)
 						{
 							System.Windows.Forms.MessageBox.Show(ex.ToString());
+							return;
 						}
 						finally
 						{

@@ -821,7 +821,7 @@ namespace maesto
                 targetArrayCount += 1;
             }
 
-            if ((System.Convert.ToDouble(m_acs.Time[m_acs.Time.Count - 1]) - System.Convert.ToDouble(((System.Collections.ArrayList)effectiveNoteArray[effectiveNoteArray.Count - 1])[0])) > xMaxDelta)
+            if (effectiveNoteArray.Count > 0 && (System.Convert.ToDouble(m_acs.Time[m_acs.Time.Count - 1]) - System.Convert.ToDouble(((System.Collections.ArrayList)effectiveNoteArray[effectiveNoteArray.Count - 1])[0])) > xMaxDelta)
             {
                 xMaxDelta = System.Convert.ToDouble(m_acs.Time[m_acs.Time.Count - 1]) - System.Convert.ToDouble(((System.Collections.ArrayList)effectiveNoteArray[effectiveNoteArray.Count - 1])[0]);
             }
@@ -1075,12 +1075,12 @@ namespace maesto
                 //ピクチャボックスの位置増減を処理
                 for (int i = 0; i < System.Convert.ToInt16(xMaxDelta); i++)
                 {
-                    targetPictureBoxGraphics.DrawLine(penYellowGreen, 15 + 30 * (i + 1), 40, 15 + 30 * (i + 1), 38);
+                    targetPictureBoxGraphics.DrawLine(penYellowGreen, 15 + System.Convert.ToInt32(150 / xMaxDelta * (i + 1)), 40, 15 + System.Convert.ToInt32(150 / xMaxDelta * (i + 1)), 38);
 
 
 
                     //ピクチャボックスのフォント・ブラシ・パスの設定
-                    targetPictureBoxGraphics.DrawString("" + (i + 1), gosenfuFont, System.Drawing.Brushes.Gray, new Point(15 + 30 * (i + 1) - 3, 42));
+                    targetPictureBoxGraphics.DrawString("" + (i + 1), gosenfuFont, System.Drawing.Brushes.Gray, new Point(15 + System.Convert.ToInt32(150 / xMaxDelta * (i + 1)) - 3, 42));
                 }
 
 

@@ -91,6 +91,13 @@ namespace maesto
 
         private void analysisButton_Click(object sender, System.EventArgs e)
         {
+            double start, end;
+            if (!double.TryParse(startTimeTextBox.Text, out start) || !double.TryParse(endTimeTextBox.Text, out end)
+                || start < 0 || end <= start || end > m_acs.RecordTime || end - start > 6)
+            {
+                MessageBox.Show("録音の範囲内で、開始時刻 < 終了時刻 となるように、6秒間以内で指定して下さい。", "注意");
+                return;
+            }
             DialogResult result = MessageBox.Show("この設定で解析します。",
                     "ヴィブラート解析実行",
                     MessageBoxButtons.OKCancel,
@@ -158,8 +165,8 @@ namespace maesto
                 }
 
                 //解析対象波形の呼び出し
-                vibRecordTime = Math.Floor(Convert.ToDouble(endTimeTextBox.Text) -
-                                            Convert.ToDouble(startTimeTextBox.Text));
+                vibRecordTime = Convert.ToDouble(endTimeTextBox.Text) -
+                                            Convert.ToDouble(startTimeTextBox.Text);
                 xLangeMaxTotal = Convert.ToInt32(Math.Ceiling(vibRecordTime));
                 try
                 {
@@ -280,6 +287,7 @@ namespace maesto
             Complex[] comp2 = new Complex[Convert.ToInt32(Math.Pow(2, (double)power))];
 
 
+            maxWaveNorm = 0;
             for (int ii = 0; ii < columnNumber; ii++)
             {
                 vibWaveNorm.Add(new ArrayList());
@@ -304,6 +312,7 @@ namespace maesto
                     else
                     {
                         ((ArrayList)vibWaveNorm[ii]).Add(comp2[jj].norm);
+                        maxWaveNorm = Math.Max(maxWaveNorm, comp2[jj].norm);
                     }
                 }
             }
@@ -407,7 +416,7 @@ namespace maesto
                 {
                     vibPlayerFrequency[ii] = Math.Pow(10, Convert.ToDouble(vibFreq[Convert.ToInt32(alsi2[5])]));
                 }
-                if ((Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(alsi2[4])]) * m_acs.NoteCalibrationFactor) > Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[maxPoint1]))
+                else if ((Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(alsi2[4])]) * m_acs.NoteCalibrationFactor) > Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[maxPoint1]))
                 {
                     vibPlayerFrequency[ii] = Math.Pow(10, Convert.ToDouble(vibFreq[Convert.ToInt32(alsi2[4])]));
                 }

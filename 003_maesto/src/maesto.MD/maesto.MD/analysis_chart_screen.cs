@@ -896,6 +896,7 @@ namespace maesto
 
             analysisProgressBar.Maximum = (int)(columnNumber);
             analysisProgressBar.Value = 0;
+            maxWaveNorm = 0;
 
             for (int i = 0; i < columnNumber; i++)
             {
@@ -921,6 +922,7 @@ namespace maesto
                     else
                     {
                         ((ArrayList)waveNorm[i]).Add(ds[j].norm);
+                        maxWaveNorm = System.Math.Max(maxWaveNorm, ds[j].norm);
                     }
                 }
                 analysisProgressBar.Value = i + 1;
@@ -1026,8 +1028,7 @@ namespace maesto
                 {
                     playerFrequency[k] = System.Math.Pow(10, Convert.ToDouble(freq[Convert.ToInt32(nearBy[5])]));
                 }
-
-                if (Convert.ToDouble(((ArrayList)waveNorm[k])[Convert.ToInt16(nearBy[4])]) * noteCalibrationFactor
+                else if (Convert.ToDouble(((ArrayList)waveNorm[k])[Convert.ToInt16(nearBy[4])]) * noteCalibrationFactor
                     > Convert.ToDouble(((ArrayList)waveNorm[k])[num1]))
                 {
                     playerFrequency[k] = System.Math.Pow(10, Convert.ToDouble(freq[Convert.ToInt32(nearBy[4])]));
@@ -2103,8 +2104,7 @@ namespace maesto
                 targetSecondText.Text = Convert.ToString(Convert.ToDouble(timeTrackBar.Value) / 1000);
                 fftTargetColumn = Convert.ToInt32((Convert.ToDouble(timeTrackBar.Value) / 1000) / splitTime - 1);
 
-                freqform form3 = new freqform(this);
-                m_frm.AddOwnedForm(form3);
+                freqform form3 = m_fqf;
                 freqDraw(fftTargetColumn);
                 freqCalculation(form3);
                 m_sf[anaTargetNum].lineDrawVolume(targetSecondText.Text, anaTargetNum);
@@ -2141,13 +2141,12 @@ namespace maesto
         {
             try
             {
-                freqform form3 = new freqform(this);
+                freqform form3 = m_fqf;
                 timeTrackBar.Value = Convert.ToInt32(Convert.ToDouble(targetSecondText.Text) * 1000);
                 targetSecondConversion();
 
                 fftTargetColumn = Convert.ToInt32((Convert.ToDouble(timeTrackBar.Value) / 1000) / splitTime - 1);
 
-                m_frm.AddOwnedForm(form3);
                 freqDraw(fftTargetColumn);
                 freqCalculation(form3);
                 m_sf[anaTargetNum].lineDrawVolume(targetSecondText.Text, anaTargetNum);
@@ -2760,6 +2759,7 @@ namespace maesto
                     vibrateArraylist.Add(new ArrayList());
                     ((ArrayList)vibrateArraylist[vibrateArraylist.Count - 1]).Add(analysisTimeSeries[i]);
                     ((ArrayList)vibrateArraylist[vibrateArraylist.Count - 1]).Add(targetNoteName[i]);
+                    ((ArrayList)vibrateArraylist[vibrateArraylist.Count - 1]).Add(gapCent[i]);
                 }
             }
 
