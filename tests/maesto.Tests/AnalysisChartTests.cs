@@ -367,6 +367,8 @@ namespace maesto.Tests
                 ArrayList points = (ArrayList)Ui.Field(setting, "vibTargetNotePoint");
                 Assert.InRange(Convert.ToDouble(played[22]), 295, 305);
                 Assert.True(points.Cast<int>().Skip(100).All(p => p == 10000));
+                // 基礎解析の音名はそのまま
+                Assert.Equal(acs.GapCent.Count, acs.TargetNoteName.Count);
             }
         }
 

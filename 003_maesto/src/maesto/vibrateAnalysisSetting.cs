@@ -45,6 +45,7 @@ namespace maesto
         private ArrayList vibPlayerFrequency = new ArrayList();
         private ArrayList vibTargetNoteFrequency = new ArrayList();
         private ArrayList vibTargetNotePoint = new ArrayList();
+        private ArrayList vibTargetNoteName = new ArrayList();
         private ArrayList vibSubFrequency = new ArrayList();
         private ArrayList vibGapFrequency = new ArrayList();
         private ArrayList vibGapCent = new ArrayList();
@@ -462,7 +463,7 @@ namespace maesto
 
                 //音の高さの評価に必要なデータのアレイへの格納
                 vibTargetNoteFrequency.Add(Convert.ToDouble(m_acs.NoteFrequencies[minPoint]));
-                m_acs.TargetNoteName.Add(Convert.ToString(m_acs.NoteName[minPoint]));
+                vibTargetNoteName.Add(Convert.ToString(m_acs.NoteName[minPoint]));
                 vibGapFrequency.Add(Convert.ToDouble(vibPlayerFrequency[ii]) - Convert.ToDouble(vibTargetNoteFrequency[ii]));
                 vibTargetNotePoint.Add(minPoint);
             }
@@ -621,7 +622,7 @@ namespace maesto
             vibTargetNoteFrequency.Clear();
             vibGapFrequency.Clear();
             vibGapCent.Clear();
-            m_acs.TargetNoteName.Clear();
+            vibTargetNoteName.Clear();
             m_acs.NoteFrequencies.Clear();
         }
 
@@ -635,7 +636,7 @@ namespace maesto
             vibSoundSource.Clear();
             vibSubFrequency.Clear();
             vibTargetNoteFrequency.Clear();
-            m_acs.TargetNoteName.Clear();
+            vibTargetNoteName.Clear();
             vibTargetNotePoint.Clear();
             vibTime.Clear();
             vibWaveData.Clear();
