@@ -14,7 +14,11 @@ namespace maesto.Tests
         // 録音を開いて基礎解析まで済ませる
         internal static mainscreen Analysed(string dir, int channels, int bits, int rate)
         {
-            string path = Ui.Scale(dir, "scale.wav", channels, bits, rate, scale);
+            return Analysed(Ui.Scale(dir, "scale.wav", channels, bits, rate, scale));
+        }
+
+        private static mainscreen Analysed(string path)
+        {
             mainscreen ms = Ui.Start();
             Ui.Open(ms, path, 0, 2);
             analysisChartScreen acs = Ui.Chart(ms);
@@ -312,12 +316,8 @@ namespace maesto.Tests
         [Fact]
         public void RaiseList_OpensForAHeldNoteWithoutChanges()
         {
-            string dir = WaveTests.TempDir();
-            using (mainscreen ms = Ui.Start())
+            using (mainscreen ms = Analysed(Ui.Scale(WaveTests.TempDir(), "held.wav", 2, 16, 44100, new double[] { 440, 440, 440, 440 })))
             {
-                Ui.Open(ms, Ui.Scale(dir, "held.wav", 2, 16, 44100, new double[] { 440, 440, 440, 440 }), 0, 2);
-                Ui.Chart(ms).AnalysisTargetComboBox.SelectedIndex = 0;
-                Ui.Chart(ms).AnaToolStripButton.PerformClick();
                 // Load の中の例外は Mono では例外の画面になる：それを受け取る
                 Exception thrown = null;
                 System.Threading.ThreadExceptionEventHandler caught = (s, e) => thrown = e.Exception;
@@ -335,24 +335,20 @@ namespace maesto.Tests
         public void Analyses_TakeTheLowestSubharmonicThatPassesAndDropQuietColumns()
         {
             string dir = WaveTests.TempDir();
-            byte[] data = new byte[2 * 44100 * 2];
-            for (int n = 0; n < 2 * 44100; n++)
+            short[] samples = new short[2 * 44100];
+            for (int n = 0; n < samples.Length; n++)
             {
                 double t = (double)n / 44100;
-                double v = n < 44100
+                samples[n] = (short)(32767 * (n < 44100
                     ? 0.1 * Math.Sin(2 * Math.PI * 300 * t) + 0.1 * Math.Sin(2 * Math.PI * 350 * t) + 0.4 * Math.Sin(2 * Math.PI * 2100 * t)
-                    : 0.0005 * Math.Sin(2 * Math.PI * 440 * t);
-                short s = (short)(v * 32767);
-                data[n * 2] = (byte)(s & 0xff);
-                data[n * 2 + 1] = (byte)((s >> 8) & 0xff);
+                    : 0.0005 * Math.Sin(2 * Math.PI * 440 * t)));
             }
+            byte[] data = new byte[samples.Length * 2];
+            Buffer.BlockCopy(samples, 0, data, 0, data.Length);
             WaveTests.WriteWav(Path.Combine(dir, "chord.wav"), 1, 44100, 16, data);
-            using (mainscreen ms = Ui.Start())
+            using (mainscreen ms = Analysed(Path.Combine(dir, "chord.wav")))
             {
-                Ui.Open(ms, Path.Combine(dir, "chord.wav"), 0, 2);
                 analysisChartScreen acs = Ui.Chart(ms);
-                acs.AnalysisTargetComboBox.SelectedIndex = 0;
-                acs.AnaToolStripButton.PerformClick();
                 Assert.Equal("D4", acs.TargetNoteName[4]);
                 Assert.Equal("ノイズ: 音量(小)", acs.NoiseAlert[14]);
 
