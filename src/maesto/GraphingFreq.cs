@@ -30,45 +30,45 @@ namespace maesto
             using (Graphics g = Graphics.FromImage(this.pictureBoxName.Image))
             {
                 int i;
-                int num2;
-                int num3;
-                int num4;
-                int num5;
-                int num6;
+                int x1;
+                int y1;
+                int x2;
+                int y2;
+                int arrowX;
                 Pen pen;
-                Point[] pointArray;
+                Point[] points;
                 this.drawMeasures(g);
-                Pen pen2 = new Pen(Color.Black);
-                g.DrawLine(pen2, (int) this.graphOriginX, (int) this.graphOriginY, (int) this.graphLengthX, (int) this.graphOriginY);
-                g.DrawLine(pen2, (int) this.graphOriginX, ((int) this.graphLengthY) - 2, (int) this.graphOriginX, (int) this.graphOriginY);
-                double num = Math.Log10(20000.0);
-                double num4x = 0.5;
+                Pen blackPen = new Pen(Color.Black);
+                g.DrawLine(blackPen, (int) this.graphOriginX, (int) this.graphOriginY, (int) this.graphLengthX, (int) this.graphOriginY);
+                g.DrawLine(blackPen, (int) this.graphOriginX, ((int) this.graphLengthY) - 2, (int) this.graphOriginX, (int) this.graphOriginY);
+                double xMax = Math.Log10(20000.0);
+                double yMax = 0.5;
                 for (i = 0; i < this.X.Count; i++)
                 {
-                    num4x = Math.Max(Convert.ToDouble(this.Y[i]), num4x);
+                    yMax = Math.Max(Convert.ToDouble(this.Y[i]), yMax);
                 }
                 for (i = 12; i < (this.X.Count - 13); i++)
                 {
-                    num2 = Convert.ToInt32(((this.graphLengthX - this.graphOriginX) / (num - Math.Log10(10.0))) * (Convert.ToDouble(this.X[i]) - Math.Log10(10.0)));
-                    num3 = Convert.ToInt32(-(this.graphLengthY - this.graphOriginY) / num4x * Convert.ToDouble(this.Y[i]));
-                    num4 = Convert.ToInt32(((this.graphLengthX - this.graphOriginX) / (num - Math.Log10(10.0))) * (Convert.ToDouble(this.X[i + 1]) - Math.Log10(10.0)));
-                    num5 = Convert.ToInt32(-(this.graphLengthY - this.graphOriginY) / num4x * Convert.ToDouble(this.Y[i + 1]));
+                    x1 = Convert.ToInt32(((this.graphLengthX - this.graphOriginX) / (xMax - Math.Log10(10.0))) * (Convert.ToDouble(this.X[i]) - Math.Log10(10.0)));
+                    y1 = Convert.ToInt32(-(this.graphLengthY - this.graphOriginY) / yMax * Convert.ToDouble(this.Y[i]));
+                    x2 = Convert.ToInt32(((this.graphLengthX - this.graphOriginX) / (xMax - Math.Log10(10.0))) * (Convert.ToDouble(this.X[i + 1]) - Math.Log10(10.0)));
+                    y2 = Convert.ToInt32(-(this.graphLengthY - this.graphOriginY) / yMax * Convert.ToDouble(this.Y[i + 1]));
                     pen = new Pen(Color.DarkBlue);
-                    pointArray = new Point[] { new Point(num2, num3), new Point(num4, num5) };
-                    g.DrawLine(pen, pointArray[1].X + ((int) this.graphOriginX), ((int) this.graphOriginY) - pointArray[1].Y, pointArray[0].X + ((int) this.graphOriginX), ((int) this.graphOriginY) - pointArray[0].Y);
+                    points = new Point[] { new Point(x1, y1), new Point(x2, y2) };
+                    g.DrawLine(pen, points[1].X + ((int) this.graphOriginX), ((int) this.graphOriginY) - points[1].Y, points[0].X + ((int) this.graphOriginX), ((int) this.graphOriginY) - points[0].Y);
                 }
                 SeekingMin min = new SeekingMin();
                 ArrayList nl = new ArrayList();
                 for (i = 0; i < this.X.Count; i++)
                 {
-                    nl.Add(Math.Abs((double) (Math.Pow(10.0, Convert.ToDouble(this.X[i])) - this.playerArrowPoint)));
+                    nl.Add(Math.Abs(Math.Pow(10.0, Convert.ToDouble(this.X[i])) - this.playerArrowPoint));
                 }
-                int num7 = min.minPoint(nl);
+                int arrowPoint = min.minPoint(nl);
                 Font font = new Font("Arial", 12f);
-                num6 = Convert.ToInt32(((this.graphLengthX - this.graphOriginX) / (num - Math.Log10(10.0))) * (Convert.ToDouble(this.X[num7]) - Math.Log10(10.0)));
-                int num8 = Convert.ToInt32(-(this.graphLengthY - this.graphOriginY) / num4x * Convert.ToDouble(this.Y[num7]));
-                g.DrawString("↓", font, Brushes.Red, (float) ((num6 + ((int) this.graphOriginX)) - 7), (float) (((int) this.graphOriginY) - num8) - 20f);
-                pen2.Dispose();
+                arrowX = Convert.ToInt32(((this.graphLengthX - this.graphOriginX) / (xMax - Math.Log10(10.0))) * (Convert.ToDouble(this.X[arrowPoint]) - Math.Log10(10.0)));
+                int arrowY = Convert.ToInt32(-(this.graphLengthY - this.graphOriginY) / yMax * Convert.ToDouble(this.Y[arrowPoint]));
+                g.DrawString("↓", font, Brushes.Red, arrowX + (int) this.graphOriginX - 7, (int) this.graphOriginY - arrowY - 20f);
+                blackPen.Dispose();
                 font.Dispose();
             }
         }
@@ -80,30 +80,30 @@ namespace maesto
             Pen pen3 = new Pen(Color.Gray);
             for (int i = 0; i < 4; i++)
             {
-                g.DrawLine(pen, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.30099999999999993 * 133.0)), 0xc6, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.30099999999999993 * 133.0)), 200);
-                g.DrawLine(pen, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.4770000000000001 * 133.0)), 0xc6, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.4770000000000001 * 133.0)), 200);
-                g.DrawLine(pen, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.60205 * 133.0)), 0xc6, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.60205 * 133.0)), 200);
-                g.DrawLine(pen, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.6989700000000001 * 133.0)), 0xc6, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.6989700000000001 * 133.0)), 200);
-                g.DrawLine(pen, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.7781 * 133.0)), 0xc6, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.7781 * 133.0)), 200);
-                g.DrawLine(pen, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.845 * 133.0)), 0xc6, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.845 * 133.0)), 200);
-                g.DrawLine(pen, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.903 * 133.0)), 0xc6, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.903 * 133.0)), 200);
-                g.DrawLine(pen, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.9541999999999999 * 133.0)), 0xc6, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.9541999999999999 * 133.0)), 200);
-                g.DrawLine(pen, (int) (30.0 + (i * 133.0)), 0xc6, (int) (30.0 + (i * 133.0)), 200);
-                g.DrawLine(pen2, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.30099999999999993 * 133.0)), 200, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.30099999999999993 * 133.0)), 30);
-                g.DrawLine(pen2, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.4770000000000001 * 133.0)), 200, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.4770000000000001 * 133.0)), 30);
-                g.DrawLine(pen2, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.60205 * 133.0)), 200, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.60205 * 133.0)), 30);
-                g.DrawLine(pen2, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.6989700000000001 * 133.0)), 200, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.6989700000000001 * 133.0)), 30);
-                g.DrawLine(pen2, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.7781 * 133.0)), 200, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.7781 * 133.0)), 30);
-                g.DrawLine(pen2, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.845 * 133.0)), 200, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.845 * 133.0)), 30);
-                g.DrawLine(pen2, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.903 * 133.0)), 200, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.903 * 133.0)), 30);
-                g.DrawLine(pen2, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.9541999999999999 * 133.0)), 200, Convert.ToInt32((double) (30.0 + (i * 133.0)) + (0.9541999999999999 * 133.0)), 30);
-                g.DrawLine(pen3, (int) (30.0 + (i * 133.0)), 0x17, (int) (30.0 + (i * 133.0)), 200);
+                g.DrawLine(pen, Convert.ToInt32((30.0 + (i * 133.0)) + (0.301 * 133.0)), 198, Convert.ToInt32((30.0 + (i * 133.0)) + (0.301 * 133.0)), 200);
+                g.DrawLine(pen, Convert.ToInt32((30.0 + (i * 133.0)) + (0.477 * 133.0)), 198, Convert.ToInt32((30.0 + (i * 133.0)) + (0.477 * 133.0)), 200);
+                g.DrawLine(pen, Convert.ToInt32((30.0 + (i * 133.0)) + (0.60205 * 133.0)), 198, Convert.ToInt32((30.0 + (i * 133.0)) + (0.60205 * 133.0)), 200);
+                g.DrawLine(pen, Convert.ToInt32((30.0 + (i * 133.0)) + (0.69897 * 133.0)), 198, Convert.ToInt32((30.0 + (i * 133.0)) + (0.69897 * 133.0)), 200);
+                g.DrawLine(pen, Convert.ToInt32((30.0 + (i * 133.0)) + (0.7781 * 133.0)), 198, Convert.ToInt32((30.0 + (i * 133.0)) + (0.7781 * 133.0)), 200);
+                g.DrawLine(pen, Convert.ToInt32((30.0 + (i * 133.0)) + (0.845 * 133.0)), 198, Convert.ToInt32((30.0 + (i * 133.0)) + (0.845 * 133.0)), 200);
+                g.DrawLine(pen, Convert.ToInt32((30.0 + (i * 133.0)) + (0.903 * 133.0)), 198, Convert.ToInt32((30.0 + (i * 133.0)) + (0.903 * 133.0)), 200);
+                g.DrawLine(pen, Convert.ToInt32((30.0 + (i * 133.0)) + (0.9542 * 133.0)), 198, Convert.ToInt32((30.0 + (i * 133.0)) + (0.9542 * 133.0)), 200);
+                g.DrawLine(pen, (int) (30.0 + (i * 133.0)), 198, (int) (30.0 + (i * 133.0)), 200);
+                g.DrawLine(pen2, Convert.ToInt32((30.0 + (i * 133.0)) + (0.301 * 133.0)), 200, Convert.ToInt32((30.0 + (i * 133.0)) + (0.301 * 133.0)), 30);
+                g.DrawLine(pen2, Convert.ToInt32((30.0 + (i * 133.0)) + (0.477 * 133.0)), 200, Convert.ToInt32((30.0 + (i * 133.0)) + (0.477 * 133.0)), 30);
+                g.DrawLine(pen2, Convert.ToInt32((30.0 + (i * 133.0)) + (0.60205 * 133.0)), 200, Convert.ToInt32((30.0 + (i * 133.0)) + (0.60205 * 133.0)), 30);
+                g.DrawLine(pen2, Convert.ToInt32((30.0 + (i * 133.0)) + (0.69897 * 133.0)), 200, Convert.ToInt32((30.0 + (i * 133.0)) + (0.69897 * 133.0)), 30);
+                g.DrawLine(pen2, Convert.ToInt32((30.0 + (i * 133.0)) + (0.7781 * 133.0)), 200, Convert.ToInt32((30.0 + (i * 133.0)) + (0.7781 * 133.0)), 30);
+                g.DrawLine(pen2, Convert.ToInt32((30.0 + (i * 133.0)) + (0.845 * 133.0)), 200, Convert.ToInt32((30.0 + (i * 133.0)) + (0.845 * 133.0)), 30);
+                g.DrawLine(pen2, Convert.ToInt32((30.0 + (i * 133.0)) + (0.903 * 133.0)), 200, Convert.ToInt32((30.0 + (i * 133.0)) + (0.903 * 133.0)), 30);
+                g.DrawLine(pen2, Convert.ToInt32((30.0 + (i * 133.0)) + (0.9542 * 133.0)), 200, Convert.ToInt32((30.0 + (i * 133.0)) + (0.9542 * 133.0)), 30);
+                g.DrawLine(pen3, (int) (30.0 + (i * 133.0)), 23, (int) (30.0 + (i * 133.0)), 200);
             }
-            g.DrawLine(pen, Convert.ToInt32((double) (30.0 + (3.0 * 133.0)) + (0.30099999999999993 * 133.0)), 0xc6, Convert.ToInt32((double) (30.0 + (3.0 * 133.0)) + (0.30099999999999993 * 133.0)), 200);
-            g.DrawLine(pen2, Convert.ToInt32((double) (30.0 + (3.0 * 133.0)) + (0.30099999999999993 * 133.0)), 30, Convert.ToInt32((double) (30.0 + (3.0 * 133.0)) + (0.30099999999999993 * 133.0)), 200);
+            g.DrawLine(pen, Convert.ToInt32((30.0 + (3.0 * 133.0)) + (0.301 * 133.0)), 198, Convert.ToInt32((30.0 + (3.0 * 133.0)) + (0.301 * 133.0)), 200);
+            g.DrawLine(pen2, Convert.ToInt32((30.0 + (3.0 * 133.0)) + (0.301 * 133.0)), 30, Convert.ToInt32((30.0 + (3.0 * 133.0)) + (0.301 * 133.0)), 200);
             for (int j = 0; j < 6; j++)
             {
-                g.DrawLine(pen2, 30, 200 - (30 * j), (int) ((30.0 + (3.0 * 133.0)) + (0.30099999999999993 * 133.0)), 200 - (30 * j));
+                g.DrawLine(pen2, 30, 200 - (30 * j), (int) ((30.0 + (3.0 * 133.0)) + (0.301 * 133.0)), 200 - (30 * j));
             }
         }
     }

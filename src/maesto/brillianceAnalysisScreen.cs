@@ -1017,18 +1017,18 @@ namespace maesto
         {
             Pen drawPen1 = new Pen(Color.Black);
 
-            g.DrawLine( drawPen1, Convert.ToInt32(50.099999999999994), 68 , Convert.ToInt32(50.099999999999994), 70);
-            g.DrawLine( drawPen1, Convert.ToInt32(67.70000000000002), 68 , Convert.ToInt32(67.70000000000002), 70);
+            g.DrawLine( drawPen1, Convert.ToInt32(50.1), 68 , Convert.ToInt32(50.1), 70);
+            g.DrawLine( drawPen1, Convert.ToInt32(67.7), 68 , Convert.ToInt32(67.7), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(80.205), 68 , Convert.ToInt32(80.205), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(89.897), 68 , Convert.ToInt32(89.897), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(97.81), 68 , Convert.ToInt32(97.81), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(104.5), 68 , Convert.ToInt32(104.5), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(110.3), 68 , Convert.ToInt32(110.3), 70);
-            g.DrawLine( drawPen1, Convert.ToInt32(115.41999999999999), 68 , Convert.ToInt32(115.41999999999999), 70);
+            g.DrawLine( drawPen1, Convert.ToInt32(115.42), 68 , Convert.ToInt32(115.42), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(120.0), 68 , Convert.ToInt32(120.0), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(150.1), 68 , Convert.ToInt32(150.1), 70);
-            g.DrawLine( drawPen1, Convert.ToInt32(167.70000000000002), 68 , Convert.ToInt32(167.70000000000002), 70);
-            g.DrawLine( drawPen1, Convert.ToInt32(180.20499999999998), 68 , Convert.ToInt32(180.20499999999998), 70);
+            g.DrawLine( drawPen1, Convert.ToInt32(167.7), 68 , Convert.ToInt32(167.7), 70);
+            g.DrawLine( drawPen1, Convert.ToInt32(180.205), 68 , Convert.ToInt32(180.205), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(189.897), 68 , Convert.ToInt32(189.897), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(197.81), 68 , Convert.ToInt32(197.81), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(204.5), 68 , Convert.ToInt32(204.5), 70);
@@ -1036,13 +1036,13 @@ namespace maesto
             g.DrawLine( drawPen1, Convert.ToInt32(215.42), 68 , Convert.ToInt32(215.42), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(220.0), 68 , Convert.ToInt32(220.0), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(250.1), 68 , Convert.ToInt32(250.1), 70);
-            g.DrawLine( drawPen1, Convert.ToInt32(267.70), 68 , Convert.ToInt32(267.7), 70);
+            g.DrawLine( drawPen1, Convert.ToInt32(267.7), 68 , Convert.ToInt32(267.7), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(280.205), 68 , Convert.ToInt32(280.205), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(289.897), 68 , Convert.ToInt32(289.897), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(297.81), 68 , Convert.ToInt32(297.81), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(304.5), 68 , Convert.ToInt32(304.5), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(310.3), 68 , Convert.ToInt32(310.3), 70);
-            g.DrawLine( drawPen1, Convert.ToInt32(315.41999999999996), 68 , Convert.ToInt32(315.41999999999996), 70);
+            g.DrawLine( drawPen1, Convert.ToInt32(315.42), 68 , Convert.ToInt32(315.42), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(320.0), 68 , Convert.ToInt32(320.0), 70);
             g.DrawLine( drawPen1, Convert.ToInt32(350.1), 68 , Convert.ToInt32(350.1), 70);
 
