@@ -171,7 +171,7 @@ namespace CwavName
             bool result = false;
             try
             {
-                if(wfp.channels == 2)
+                if(wfp.channels == WAV_STEREO)
                 {
                     result =true;
                 }

@@ -338,7 +338,7 @@ namespace maesto
             }
 
             noteName.Clear();
-            SetNodeName();
+            SetNoteName();
 
             keyFlag = "tempered";
             keyCommentAdd();
@@ -626,7 +626,7 @@ namespace maesto
                     noteFrequencies.Add(noteF.notes(centerA, keyFlag)[i]);
                 }				
 				
-				SetNodeName();
+				SetNoteName();
 				BuildStaffCharacter();
 				
                 analysisRestTimer.Enabled = true;
@@ -819,7 +819,7 @@ namespace maesto
 
             //分割数を求める。
             columnNumber = Convert.ToInt16(System.Math.Floor(recordTime / splitTime)) - 1;
-            int aa = Convert.ToInt16(System.Math.Floor(recordTime / splitTime));
+            int columnNumberBuffer = Convert.ToInt16(System.Math.Floor(recordTime / splitTime));
 
             //窓幅の分割点数 (target)  2048
             int sp = 0;
@@ -837,16 +837,16 @@ namespace maesto
             int fileAddCount = Convert.ToInt16(System.Math.Ceiling(System.Math.Pow(2, power) / sp));
 
             analysisProgressBar.Value = 0;
-            analysisProgressBar.Maximum = aa;
+            analysisProgressBar.Maximum = columnNumberBuffer;
 
-            for (int j = 0; j < aa - 1; j++)
+            for (int j = 0; j < columnNumberBuffer - 1; j++)
             {
                 soundSource.Add(new ArrayList());
 
                 int check = 0;
                 for (int i = 1; i < fileAddCount + 1; i++)
                 {
-                    if (Convert.ToDouble(i % 2) == 0)
+                    if (i % 2 == 0)
                     {
                         for (int k = sp - 1; k > -1; k--)
                         {
@@ -854,7 +854,7 @@ namespace maesto
                             {
                                 ((ArrayList)soundSource[j]).Add(
                                     Convert.ToDouble(waveData[k + j * sp])
-                                    * System.Math.Sin(Convert.ToDouble((i - 1) * sp + k) / Convert.ToDouble(System.Math.Pow(2, power) - 1) * System.Math.PI)
+                                    * System.Math.Sin(Convert.ToDouble((i - 1) * sp + k) / (System.Math.Pow(2, power) - 1) * System.Math.PI)
                                     );
                             }
                             else
@@ -872,7 +872,7 @@ namespace maesto
                             {
                                 ((ArrayList)soundSource[j]).Add(
                                     Convert.ToDouble(waveData[k + j * sp])
-                                    * System.Math.Sin(Convert.ToDouble((i - 1) * sp + k) / Convert.ToDouble(System.Math.Pow(2, power) - 1) * System.Math.PI)
+                                    * System.Math.Sin(Convert.ToDouble((i - 1) * sp + k) / (System.Math.Pow(2, power) - 1) * System.Math.PI)
                                     );
                             }
                             else
@@ -894,7 +894,7 @@ namespace maesto
             Complex[] cs = new Complex[(int)System.Math.Pow(2, power)];
             Complex[] ds = new Complex[(int)System.Math.Pow(2, power)];
 
-            analysisProgressBar.Maximum = (int)(columnNumber);
+            analysisProgressBar.Maximum = columnNumber;
             analysisProgressBar.Value = 0;
             maxWaveNorm = 0;
 
@@ -905,7 +905,7 @@ namespace maesto
                 for (int j = 0; j < System.Math.Pow(2, power); j++)
                 {
                     cs[j] = new Complex();
-                    cs[j].r = Convert.ToDouble((double)((ArrayList)soundSource[i])[j]);
+                    cs[j].r = (double)((ArrayList)soundSource[i])[j];
                     cs[j].i = 0;
                 }
 
@@ -937,7 +937,7 @@ namespace maesto
                 }
                 else
                 {
-                    freq.Add(System.Math.Log10((double)1 / sampling / System.Math.Pow(2, power) * i));
+                    freq.Add(System.Math.Log10(1 / sampling / System.Math.Pow(2, power) * i));
                 }
             }
 			
@@ -947,44 +947,44 @@ namespace maesto
 
         private void analysisPlayerFrequencyInspection()
         {
-            analysisProgressBar.Maximum = (int)(columnNumber);
+            analysisProgressBar.Maximum = columnNumber;
             analysisProgressBar.Value = 0;
 
             for (int i = 0; i < columnNumber; i++)
             {
                 SeekingMax SM = new SeekingMax();
-                int num1 = SM.maxPoint((ArrayList)waveNorm[i]);
-                playerFrequency.Add(System.Math.Pow(10, Convert.ToDouble(freq[num1])));
+                int maxPoint = SM.maxPoint((ArrayList)waveNorm[i]);
+                playerFrequency.Add(System.Math.Pow(10, Convert.ToDouble(freq[maxPoint])));
             }
 
             for (int k = 0; k < columnNumber; k++)
             {
                 SeekingMax SM = new SeekingMax();
-                int num1 = SM.maxPoint
+                int maxPoint = SM.maxPoint
                     ((ArrayList)waveNorm[k]);
                 ArrayList harmonicPosition = new ArrayList();
                 for (int i = 1; i < 7; i++)
                 {
                     try
                     {
-                        if (num1 > 7)
+                        if (maxPoint > 7)
                         {
-                            harmonicPosition.Add(Convert.ToInt16(System.Math.Floor((double)num1 / (i + 1))));
+                            harmonicPosition.Add(Convert.ToInt16(System.Math.Floor((double)maxPoint / (i + 1))));
                         }
                         else
                         {
-                            harmonicPosition.Add(num1);
+                            harmonicPosition.Add(maxPoint);
                         }
                     }
                     catch
                     {
                         if (i == 2)
                         {
-                            harmonicPosition.Add(num1);
+                            harmonicPosition.Add(maxPoint);
                         }
                         else
                         {
-                            harmonicPosition.Add(Convert.ToInt16(System.Math.Floor(num1 / 2.0)));
+                            harmonicPosition.Add(Convert.ToInt16(System.Math.Floor(maxPoint / 2.0)));
                         }
                     }
                 }
@@ -1024,32 +1024,32 @@ namespace maesto
                         );
                 }
                 if (Convert.ToDouble(((ArrayList)waveNorm[k])[Convert.ToInt16(nearBy[5])]) * noteCalibrationFactor
-                    > Convert.ToDouble(((ArrayList)waveNorm[k])[num1]))
+                    > Convert.ToDouble(((ArrayList)waveNorm[k])[maxPoint]))
                 {
                     playerFrequency[k] = System.Math.Pow(10, Convert.ToDouble(freq[Convert.ToInt32(nearBy[5])]));
                 }
                 else if (Convert.ToDouble(((ArrayList)waveNorm[k])[Convert.ToInt16(nearBy[4])]) * noteCalibrationFactor
-                    > Convert.ToDouble(((ArrayList)waveNorm[k])[num1]))
+                    > Convert.ToDouble(((ArrayList)waveNorm[k])[maxPoint]))
                 {
                     playerFrequency[k] = System.Math.Pow(10, Convert.ToDouble(freq[Convert.ToInt32(nearBy[4])]));
                 }
                 else if (Convert.ToDouble(((ArrayList)waveNorm[k])[Convert.ToInt16(nearBy[3])]) * noteCalibrationFactor
-                    > Convert.ToDouble(((ArrayList)waveNorm[k])[num1]))
+                    > Convert.ToDouble(((ArrayList)waveNorm[k])[maxPoint]))
                 {
                     playerFrequency[k] = System.Math.Pow(10, Convert.ToDouble(freq[Convert.ToInt32(nearBy[3])]));
                 }
                 else if (Convert.ToDouble(((ArrayList)waveNorm[k])[Convert.ToInt16(nearBy[2])]) * noteCalibrationFactor
-                    > Convert.ToDouble(((ArrayList)waveNorm[k])[num1]))
+                    > Convert.ToDouble(((ArrayList)waveNorm[k])[maxPoint]))
                 {
                     playerFrequency[k] = System.Math.Pow(10, Convert.ToDouble(freq[Convert.ToInt32(nearBy[2])]));
                 }
                 else if (Convert.ToDouble(((ArrayList)waveNorm[k])[Convert.ToInt16(nearBy[1])]) * noteCalibrationFactor
-                    > Convert.ToDouble(((ArrayList)waveNorm[k])[num1]))
+                    > Convert.ToDouble(((ArrayList)waveNorm[k])[maxPoint]))
                 {
                     playerFrequency[k] = System.Math.Pow(10, Convert.ToDouble(freq[Convert.ToInt32(nearBy[1])]));
                 }
                 else if (Convert.ToDouble(((ArrayList)waveNorm[k])[Convert.ToInt16(nearBy[0])]) * noteCalibrationFactor
-                    > Convert.ToDouble(((ArrayList)waveNorm[k])[num1]))
+                    > Convert.ToDouble(((ArrayList)waveNorm[k])[maxPoint]))
                 {
                     playerFrequency[k] = System.Math.Pow(10, Convert.ToDouble(freq[Convert.ToInt32(nearBy[0])]));
                 }
@@ -1076,12 +1076,12 @@ namespace maesto
                 }
 
                 SeekingMin SMin = new SeekingMin();
-                int numTip = SMin.minPoint(subFrequency);
+                int minPoint = SMin.minPoint(subFrequency);
 
-                targetNoteFrequency.Add(Convert.ToDouble(noteFrequencies[numTip]));
-                targetNoteName.Add(Convert.ToString(noteName[numTip]));
+                targetNoteFrequency.Add(Convert.ToDouble(noteFrequencies[minPoint]));
+                targetNoteName.Add(Convert.ToString(noteName[minPoint]));
                 gapFrequency.Add(Convert.ToDouble(playerFrequency[i]) - Convert.ToDouble(targetNoteFrequency[i]));
-                targetNotePoint.Add(numTip);
+                targetNotePoint.Add(minPoint);
 
                 analysisProgressBar.Value = i + 1;
                 analysisProgressBar.Refresh();
@@ -1152,7 +1152,7 @@ namespace maesto
             }
 
             //ノイズフィルター２　大域的音量値での処理
-            double max1 = 0.1;
+            double threshold = 0.1;
 
             for (int i = 0; i < 100; i++)
             {
@@ -1160,7 +1160,7 @@ namespace maesto
                 {
                     break;
                 }
-                max1 = i + 1;
+                threshold = i + 1;
             }
 
             double dBvalue = 0;
@@ -1209,18 +1209,18 @@ namespace maesto
                 dBvalue = -10;
             }
 
-			double max2;
+			double wavemax;
             for (int i = 0; i < columnNumber; i++)
             {
-                max2 = 0;
+                wavemax = 0;
                 for (int j = 0; j < System.Math.Pow(2, power); j++)
                 {
-                    max2 = System.Math.Max((double)((ArrayList)waveNorm[i])[j], max2);
+                    wavemax = System.Math.Max((double)((ArrayList)waveNorm[i])[j], wavemax);
                 }
 
                 if (dBvalue != 0)
                 {
-                    if (max2 < System.Math.Pow(10, max1 + dBvalue))
+                    if (wavemax < System.Math.Pow(10, threshold + dBvalue))
                     {
                         targetNotePoint[i] = 10000;
                         noiseAlert[i] = "ノイズ: 音量(小)";
@@ -1233,7 +1233,7 @@ namespace maesto
             //ノイズフィルター３　周波数が124Hz未満の音を除去
             for (int i = 0; i < columnNumber; i++)
             {
-                if (Convert.ToDouble(playerFrequency[i]) < Convert.ToDouble(124))
+                if (Convert.ToDouble(playerFrequency[i]) < 124)
                 {
                     targetNotePoint[i] = 10000;
                     noiseAlert[i] = "ノイズ: 音程(低すぎ)";
@@ -1469,23 +1469,23 @@ namespace maesto
             for (int i = 0; i < columnNumber; i++)
             {
                 SeekingMax SM = new SeekingMax();
-                int mp = SM.maxPoint((ArrayList)soundSource[i]);
-                volumeSummary.Add(Convert.ToDouble(((ArrayList)soundSource[i])[mp]));
+                int maxPoint = SM.maxPoint((ArrayList)soundSource[i]);
+                volumeSummary.Add(Convert.ToDouble(((ArrayList)soundSource[i])[maxPoint]));
 
                 analysisProgressBar.Value = 2 * columnNumber + i + 1;
                 analysisProgressBar.Refresh();
             }
 
-            ArrayList aa = new ArrayList();
-            aa.Add(new ArrayList());
+            ArrayList noteVolumes = new ArrayList();
+            noteVolumes.Add(new ArrayList());
 
             if (Convert.ToInt16(targetNotePoint[0]) == 10000)
             {
-                ((ArrayList)aa[0]).Add("---");
+                ((ArrayList)noteVolumes[0]).Add("---");
             }
             else
             {
-                ((ArrayList)aa[0]).Add((double)volumeSummary[0]);
+                ((ArrayList)noteVolumes[0]).Add((double)volumeSummary[0]);
             }
 
             for (int i = 1; i < columnNumber; i++)
@@ -1494,23 +1494,23 @@ namespace maesto
                 {
                     if (Convert.ToInt16(targetNotePoint[i]) == 10000)
                     {
-                        ((ArrayList)aa[aa.Count - 1]).Add("---");
+                        ((ArrayList)noteVolumes[noteVolumes.Count - 1]).Add("---");
                     }
                     else
                     {
-                        ((ArrayList)aa[aa.Count - 1]).Add(Convert.ToDouble(volumeSummary[i]));
+                        ((ArrayList)noteVolumes[noteVolumes.Count - 1]).Add(Convert.ToDouble(volumeSummary[i]));
                     }
                 }
                 else
                 {
-                    aa.Add(new ArrayList());
+                    noteVolumes.Add(new ArrayList());
                     if (Convert.ToInt16(targetNotePoint[i]) == 10000)
                     {
-                        ((ArrayList)aa[aa.Count - 1]).Add("---");
+                        ((ArrayList)noteVolumes[noteVolumes.Count - 1]).Add("---");
                     }
                     else
                     {
-                        ((ArrayList)aa[aa.Count - 1]).Add(Convert.ToDouble(volumeSummary[i]));
+                        ((ArrayList)noteVolumes[noteVolumes.Count - 1]).Add(Convert.ToDouble(volumeSummary[i]));
                     }
                 }
 
@@ -1518,21 +1518,21 @@ namespace maesto
                 analysisProgressBar.Refresh();
             }
 
-            ArrayList bb = new ArrayList();
+            ArrayList edgeRatios = new ArrayList();
 
-            for (int i = 0; i < aa.Count; i++)
+            for (int i = 0; i < noteVolumes.Count; i++)
             {
-                if (Convert.ToString(((ArrayList)aa[i])[0]) != "---")
+                if (Convert.ToString(((ArrayList)noteVolumes[i])[0]) != "---")
                 {
-                    if (((ArrayList)aa[i]).Count > 2)
+                    if (((ArrayList)noteVolumes[i]).Count > 2)
                     {
                         AllSum AS = new AllSum();
 
                         SeekingMax SM = new SeekingMax();
                         try
                         {
-                            double d = AS.allsum((ArrayList)aa[i]) / (Convert.ToDouble(((ArrayList)aa[i])[SM.maxPoint((ArrayList)aa[i])]) * ((ArrayList)aa[i]).Count);
-                            bb.Add(d);
+                            double d = AS.allsum((ArrayList)noteVolumes[i]) / (Convert.ToDouble(((ArrayList)noteVolumes[i])[SM.maxPoint((ArrayList)noteVolumes[i])]) * ((ArrayList)noteVolumes[i]).Count);
+                            edgeRatios.Add(d);
                         }
                         catch
                         {
@@ -1547,7 +1547,7 @@ namespace maesto
             AllSum AS1 = new AllSum();
             try
             {
-                scoreEdge = System.Math.Round(AS1.allsum(bb) / Convert.ToDouble(bb.Count) * 100);
+                scoreEdge = System.Math.Round(AS1.allsum(edgeRatios) / Convert.ToDouble(edgeRatios.Count) * 100);
             }
             catch
             {
@@ -1564,8 +1564,8 @@ namespace maesto
             m_sf[AnaTargetNum].BrillianceToolStripStatusLabel_Text =
                 "倍音輝きスコア: " + Convert.ToString(scoreBrilliance);
 
-            aa = null;
-            bb = null;
+            noteVolumes = null;
+            edgeRatios = null;
         }
 
         private void analysisGraphing()
@@ -1646,8 +1646,8 @@ namespace maesto
 
             for (int i = 0; i < problemNoteArray.Count; i++)
             {
-                int nortPlusCountGap = 0;
-                int nortMinusCountGap = 0;
+                int notePlusCountGap = 0;
+                int noteMinusCountGap = 0;
                 for (int j = 0; j < targetNoteName.Count; j++)
                 {
                     if (problemNoteArray[i] == targetNoteName[j])
@@ -1662,7 +1662,7 @@ namespace maesto
                             {
                                 ((ArrayList)noteGapScoreList[i])[0] = Convert.ToDouble(((ArrayList)noteGapScoreList[i])[0]) + Convert.ToDouble(gapCent[j]);
                             }
-                            nortPlusCountGap = nortPlusCountGap + 1;
+                            notePlusCountGap = notePlusCountGap + 1;
                         }
                         else
                         {
@@ -1674,13 +1674,13 @@ namespace maesto
                             {
                                 ((ArrayList)noteGapScoreList[i])[1] = Convert.ToDouble(((ArrayList)noteGapScoreList[i])[1]) + Convert.ToDouble(gapCent[j]);
                             }
-                            nortMinusCountGap = nortMinusCountGap + 1;
+                            noteMinusCountGap = noteMinusCountGap + 1;
                         }
                     }
                 }
                 try
                 {
-                    ((ArrayList)noteGapScoreList[i])[0] = Convert.ToDouble(((ArrayList)noteGapScoreList[i])[0]) / nortPlusCountGap;
+                    ((ArrayList)noteGapScoreList[i])[0] = Convert.ToDouble(((ArrayList)noteGapScoreList[i])[0]) / notePlusCountGap;
                 }
                 catch
                 {
@@ -1688,7 +1688,7 @@ namespace maesto
 
                 try
                 {
-                    ((ArrayList)noteGapScoreList[i])[1] = Convert.ToDouble(((ArrayList)noteGapScoreList[i])[1]) / nortMinusCountGap;
+                    ((ArrayList)noteGapScoreList[i])[1] = Convert.ToDouble(((ArrayList)noteGapScoreList[i])[1]) / noteMinusCountGap;
                 }
                 catch
                 {
@@ -1698,24 +1698,24 @@ namespace maesto
 
         private void analysisOthers()
         {
-            int numb = 0;
-            for (; numb < 31; numb++)
+            int keyIndex = 0;
+            for (; keyIndex < 31; keyIndex++)
             {
-                if (keyFlag == Convert.ToString(((ArrayList)keyCommentArray[numb])[0]))
+                if (keyFlag == Convert.ToString(((ArrayList)keyCommentArray[keyIndex])[0]))
                 {
                     break;
                 }
             }
 
-            if (numb == 0)
+            if (keyIndex == 0)
                 m_sf[anaTargetNum].keyToolStripStatusLabel_Text
-                    = Convert.ToString(((ArrayList)keyCommentArray[numb])[1]) + "   ";
+                    = Convert.ToString(((ArrayList)keyCommentArray[keyIndex])[1]) + "   ";
             else
                 m_sf[anaTargetNum].keyToolStripStatusLabel_Text
-                    = "純正律 " + Convert.ToString(((ArrayList)keyCommentArray[numb])[1]) + "   ";
+                    = "純正律 " + Convert.ToString(((ArrayList)keyCommentArray[keyIndex])[1]) + "   ";
 
             timeTrackBar.Value = 0;
-            targetSecondText.Text = Convert.ToString(0);
+            targetSecondText.Text = "0";
 
             analysisNoteGapIndication();
 
@@ -1769,7 +1769,7 @@ namespace maesto
             DateTime nowTime = System.DateTime.Now;
             TimeSpan ts = nowTime.Subtract(anaTime);
 
-            if (Convert.ToInt32(ts.Seconds.ToString()) < 10)
+            if (ts.Seconds < 10)
             {
                 analysisTimerText.Text = ts.Minutes.ToString() + ":0" + ts.Seconds.ToString();
             }
@@ -1811,7 +1811,7 @@ namespace maesto
 
         }
 
-        private void SetNodeName()
+        private void SetNoteName()
         {
             noteName.Add("A0");
             noteName.Add("A1");
@@ -2104,11 +2104,10 @@ namespace maesto
                 targetSecondText.Text = Convert.ToString(Convert.ToDouble(timeTrackBar.Value) / 1000);
                 fftTargetColumn = Convert.ToInt32((Convert.ToDouble(timeTrackBar.Value) / 1000) / splitTime - 1);
 
-                freqform form3 = m_fqf;
                 freqDraw(fftTargetColumn);
-                freqCalculation(form3);
+                freqCalculation(m_fqf);
                 m_sf[anaTargetNum].lineDrawVolume(targetSecondText.Text, anaTargetNum);
-                form3.LinearRadioButton.Checked = true;
+                m_fqf.LinearRadioButton.Checked = true;
 
             }
             catch
@@ -2141,16 +2140,15 @@ namespace maesto
         {
             try
             {
-                freqform form3 = m_fqf;
                 timeTrackBar.Value = Convert.ToInt32(Convert.ToDouble(targetSecondText.Text) * 1000);
                 targetSecondConversion();
 
                 fftTargetColumn = Convert.ToInt32((Convert.ToDouble(timeTrackBar.Value) / 1000) / splitTime - 1);
 
                 freqDraw(fftTargetColumn);
-                freqCalculation(form3);
+                freqCalculation(m_fqf);
                 m_sf[anaTargetNum].lineDrawVolume(targetSecondText.Text, anaTargetNum);
-                form3.LinearRadioButton.Checked = true;
+                m_fqf.LinearRadioButton.Checked = true;
             }
             catch
             {
@@ -2181,24 +2179,24 @@ namespace maesto
             {
                 m_fqf.FreqPictureBox.Refresh();
                 GraphingFreq GF = new GraphingFreq();
-                ArrayList wll = new ArrayList();
+                ArrayList graphTargetWaveNorm = new ArrayList();
                 for (int i = 0; i < ((ArrayList)waveNorm[0]).Count; i++)
                 {
-                    wll.Add((double)((ArrayList)waveNorm[fftTargetColumn])[i]);
+                    graphTargetWaveNorm.Add((double)((ArrayList)waveNorm[fftTargetColumn])[i]);
                 }
 
                 double playerF = Convert.ToDouble(playerFrequency[fftTargetColumn]);
 
-                double ww = 133;
+                double decadeWidth = 133;
 
                 GF.DrawGraphMain(
                     m_fqf.FreqPictureBox,
                     30,
                     200,
-                    30 + 3 * ww + ww * 0.30099999999999993,
+                    30 + 3 * decadeWidth + decadeWidth * 0.301,
                     20,
                     freq,
-                    wll,
+                    graphTargetWaveNorm,
                     playerF
                     );
 
@@ -2208,7 +2206,7 @@ namespace maesto
                 m_fqf.SecondToolStripStatusLabel.Text = targetSecondText.Text + "秒";
                 freqCalculation(m_fqf);
 
-                if (Convert.ToDouble(targetNotePoint[fftTargetColumn]) == Convert.ToDouble(10000))
+                if (Convert.ToDouble(targetNotePoint[fftTargetColumn]) == 10000)
                 {
                     m_fqf.FreqBoxText = Convert.ToString(noiseAlert[fftTargetColumn]);
                 }
@@ -2261,30 +2259,30 @@ namespace maesto
                 for (int i = 0; i < noteFrequencies.Count; i++)
                 {
                     searchArray.Add(System.Math.Abs(Convert.ToDouble(noteFrequencies[i])
-                        - Convert.ToDouble(playerFrequency[fftTargetColumn]) * Convert.ToDouble(j)));
+                        - Convert.ToDouble(playerFrequency[fftTargetColumn]) * j));
                 }
                 SeekingMin SM = new SeekingMin();
-                int SF = SM.minPoint(searchArray);
+                int minPoint = SM.minPoint(searchArray);
 
                 switch (j)
                 {
                     case 1:
-                        m_fqf.CodeLabel1_Text = "( " + Convert.ToString(noteName[SF]) + " )";
+                        m_fqf.CodeLabel1_Text = "( " + Convert.ToString(noteName[minPoint]) + " )";
                         break;
                     case 2:
-                        m_fqf.CodeLabel2_Text = "( " + Convert.ToString(noteName[SF]) + " )";
+                        m_fqf.CodeLabel2_Text = "( " + Convert.ToString(noteName[minPoint]) + " )";
                         break;
                     case 3:
-                        m_fqf.CodeLabel3_Text = "( " + Convert.ToString(noteName[SF]) + " )";
+                        m_fqf.CodeLabel3_Text = "( " + Convert.ToString(noteName[minPoint]) + " )";
                         break;
                     case 4:
-                        m_fqf.CodeLabel4_Text = "( " + Convert.ToString(noteName[SF]) + " )";
+                        m_fqf.CodeLabel4_Text = "( " + Convert.ToString(noteName[minPoint]) + " )";
                         break;
                     case 5:
-                        m_fqf.CodeLabel5_Text = "( " + Convert.ToString(noteName[SF]) + " )";
+                        m_fqf.CodeLabel5_Text = "( " + Convert.ToString(noteName[minPoint]) + " )";
                         break;
                     case 6:
-                        m_fqf.CodeLabel6_Text = "( " + Convert.ToString(noteName[SF]) + " )";
+                        m_fqf.CodeLabel6_Text = "( " + Convert.ToString(noteName[minPoint]) + " )";
                         break;
                     default:
                         break;
@@ -2393,10 +2391,10 @@ namespace maesto
                 MessageBox.Show("解析時刻が0秒の場合、音源中で音程ずれが大きかった音を解析します。", "注意");
                 double max1 = 0;
                 double max2 = 0;
-                int num1 = 0;
-                int num2 = 0;
-                int num3 = 0;
-                int num4 = 0;
+                int maxIndex1 = 0;
+                int maxIndex2 = 0;
+                int problemIndex = 0;
+                int gapSign = 0;
 
                 for (int i = 0; i < problemNoteArray.Count; i++)
                 {
@@ -2405,7 +2403,7 @@ namespace maesto
                         if (System.Math.Abs(Convert.ToDouble(((ArrayList)noteGapScoreList[i])[0])) > max1)
                         {
                             max1 = System.Math.Abs(Convert.ToDouble(((ArrayList)noteGapScoreList[i])[0]));
-                            num1 = i;
+                            maxIndex1 = i;
                         }
                     }
                     catch
@@ -2417,7 +2415,7 @@ namespace maesto
                         if (System.Math.Abs(Convert.ToDouble(((ArrayList)noteGapScoreList[i])[1])) > max2)
                         {
                             max2 = System.Math.Abs(Convert.ToDouble(((ArrayList)noteGapScoreList[i])[1]));
-                            num2 = i;
+                            maxIndex2 = i;
                         }
                     }
                     catch
@@ -2427,39 +2425,39 @@ namespace maesto
 
                 if (max1 > max2)
                 {
-                    num3 = num1;
-                    num4 = 1;
+                    problemIndex = maxIndex1;
+                    gapSign = 1;
                 }
                 else
                 {
-                    num3 = num2;
-                    num4 = -1;
+                    problemIndex = maxIndex2;
+                    gapSign = -1;
                 }
 
 				for(int i=0; i<playerFrequency.Count;i++)
 				{
-					if(num4 == 1)
+					if(gapSign == 1)
 					{
-						if(Convert.ToString(targetNoteName[i]) == Convert.ToString(problemNoteArray[num3])
+						if(Convert.ToString(targetNoteName[i]) == Convert.ToString(problemNoteArray[problemIndex])
 							&& Convert.ToDouble(gapCent[i]) >= 0)
 						{
 							targetSecondText.Text = Convert.ToString((i+1)*splitTime);
 							timeTrackBar.Value = Convert.ToInt32(Convert.ToDouble(targetSecondText.Text) * 1000);
-							int TFTC = Convert.ToInt32((Convert.ToDouble(timeTrackBar.Value) / 1000) / splitTime - 1);
-							analysisFrequency = System.Math.Round(Convert.ToDouble(playerFrequency[TFTC]));
+							int targetColumn = Convert.ToInt32((Convert.ToDouble(timeTrackBar.Value) / 1000) / splitTime - 1);
+							analysisFrequency = System.Math.Round(Convert.ToDouble(playerFrequency[targetColumn]));
 
 							break;
 						}
 					}
-					if(num4 == -1)
+					if(gapSign == -1)
 					{
-						if(Convert.ToString(targetNoteName[i]) == Convert.ToString(problemNoteArray[num3])
+						if(Convert.ToString(targetNoteName[i]) == Convert.ToString(problemNoteArray[problemIndex])
 							&& Convert.ToDouble(gapCent[i]) < 0)
 						{
 							targetSecondText.Text = Convert.ToString((i+1)*splitTime);
 							timeTrackBar.Value = Convert.ToInt32(Convert.ToDouble(targetSecondText.Text) * 1000);
-							int TFTC = Convert.ToInt32((Convert.ToDouble(timeTrackBar.Value) / 1000) / splitTime - 1);
-							analysisFrequency = System.Math.Round(Convert.ToDouble(playerFrequency[TFTC]));
+							int targetColumn = Convert.ToInt32((Convert.ToDouble(timeTrackBar.Value) / 1000) / splitTime - 1);
+							analysisFrequency = System.Math.Round(Convert.ToDouble(playerFrequency[targetColumn]));
 							
 							break;
 						}
@@ -2468,8 +2466,8 @@ namespace maesto
             }
             else
             {
-                int TFTC = Convert.ToInt32((Convert.ToDouble(timeTrackBar.Value) / 1000) / splitTime - 1);
-                analysisFrequency = System.Math.Round(Convert.ToDouble(playerFrequency[TFTC]));
+                int targetColumn = Convert.ToInt32((Convert.ToDouble(timeTrackBar.Value) / 1000) / splitTime - 1);
+                analysisFrequency = System.Math.Round(Convert.ToDouble(playerFrequency[targetColumn]));
             }
         }
 
@@ -2774,60 +2772,60 @@ namespace maesto
                 vas.VibrateChart.Series[1].Points.Clear();
                 vas.VibrateChart.Series[2].Points.Clear();
                 vas.VibrateChart.Titles.Clear();
-                vas.VibrateChart.ChartAreas[0].AxisX.Maximum = Convert.ToDouble(vas.TimeTrackBar.Value / 10.0) / 2.0;
-                vas.VibrateChart.ChartAreas[0].AxisX.Minimum = -Convert.ToDouble(vas.TimeTrackBar.Value / 10.0) / 2.0;
+                vas.VibrateChart.ChartAreas[0].AxisX.Maximum = (vas.TimeTrackBar.Value / 10.0) / 2.0;
+                vas.VibrateChart.ChartAreas[0].AxisX.Minimum = -(vas.TimeTrackBar.Value / 10.0) / 2.0;
                 vas.VibrateChart.ChartAreas[0].AxisY.Maximum = 50;
                 vas.VibrateChart.ChartAreas[0].AxisY.Minimum = -50;
                 vas.VibrateChart.ChartAreas[0].AxisX.Crossing = 0;
                 vas.VibrateChart.ChartAreas[0].AxisY.Crossing = 0;
 
-                double fD;
+                double targetSecond;
                 if (pts == 0)
                 {
-                    fD = Convert.ToDouble(targetSecondText.Text);
+                    targetSecond = Convert.ToDouble(targetSecondText.Text);
                 }
                 else
                 {
-                    fD = pts;
+                    targetSecond = pts;
                 }
 
-                if (fD == 0)
+                if (targetSecond == 0)
                 {
                     vas.VibrateChart.Series[0].Points.AddXY(-50000, -50000);
                     return;
                 }
 
-                int num = 0;
-                for (num = 0; num < vibrateArraylist.Count; num++)
+                int group = 0;
+                for (group = 0; group < vibrateArraylist.Count; group++)
                 {
-                    if (fD < Convert.ToDouble(((ArrayList)vibrateArraylist[num])[0]))
+                    if (targetSecond < Convert.ToDouble(((ArrayList)vibrateArraylist[group])[0]))
                     {
                         break;
                     }
                 }
 
-                ArrayList X00 = new ArrayList();
-                ArrayList Y00 = new ArrayList();
+                ArrayList timeOffsets = new ArrayList();
+                ArrayList gapCents = new ArrayList();
 
                 //データが足りない場合の取扱
-                if (((ArrayList)vibrateArraylist[num - 1]).Count <= 2)
+                if (((ArrayList)vibrateArraylist[group - 1]).Count <= 2)
                     vas.VibrateChart.Series[0].Points.AddXY(-50000, -50000);
 
-                for (int i = 2; i < ((ArrayList)vibrateArraylist[num - 1]).Count; i++)
+                for (int i = 2; i < ((ArrayList)vibrateArraylist[group - 1]).Count; i++)
                 {
-                    double xx = splitTime * ((i - 2) + 1) - (Convert.ToDouble(targetSecondText.Text) - Convert.ToDouble(((ArrayList)vibrateArraylist[num - 1])[0]));
-                    double yy = Convert.ToDouble(((ArrayList)vibrateArraylist[num - 1])[i]);
+                    double xx = splitTime * ((i - 2) + 1) - (Convert.ToDouble(targetSecondText.Text) - Convert.ToDouble(((ArrayList)vibrateArraylist[group - 1])[0]));
+                    double yy = Convert.ToDouble(((ArrayList)vibrateArraylist[group - 1])[i]);
 
                     vas.VibrateChart.Series[0].Points.AddXY(xx, yy);
                     vas.VibrateChart.Series[1].Points.AddXY(xx, yy);
-                    X00.Add(xx);
-                    Y00.Add(yy);
+                    timeOffsets.Add(xx);
+                    gapCents.Add(yy);
                 }
 
-                double[] aaa = leastSquareCalculation(X00, Y00);
+                double[] coefficients = leastSquareCalculation(timeOffsets, gapCents);
 
-                vas.VibrateChart.Series[2].Points.AddXY(X00[0], aaa[0] * (Convert.ToDouble(X00[0])) + aaa[1]);
-                vas.VibrateChart.Series[2].Points.AddXY(X00[X00.Count - 1], aaa[0] * (Convert.ToDouble(X00[X00.Count - 1])) + aaa[1]);
+                vas.VibrateChart.Series[2].Points.AddXY(timeOffsets[0], coefficients[0] * (Convert.ToDouble(timeOffsets[0])) + coefficients[1]);
+                vas.VibrateChart.Series[2].Points.AddXY(timeOffsets[timeOffsets.Count - 1], coefficients[0] * (Convert.ToDouble(timeOffsets[timeOffsets.Count - 1])) + coefficients[1]);
                 vas.TimeToolStripStatusLabel.Text = targetSecondText.Text + " [s]";
                 vas.NoteLabel.Text = Convert.ToString(targetNoteName[fftTargetColumn]);
             }
@@ -2846,8 +2844,8 @@ namespace maesto
             xa = GetAverage(X);
             ya = GetAverage(Y);
 
-            double varX = GetCovariance(n, xa, X);
-            double varXY = GetDispersion(n, xa, ya, X, Y);
+            double varX = GetVariance(n, xa, X);
+            double varXY = GetCovariance(n, xa, ya, X, Y);
 
             double a = varXY / varX;
             double b = -a * xa + ya;
@@ -2873,31 +2871,31 @@ namespace maesto
             return sum / n;
         }
 
-        private static double GetCovariance(int n, double xa, ArrayList nums)
+        private static double GetVariance(int n, double xa, ArrayList nums)
         {
-            double tmp1 = 1.0 / n;
-            double tmp2 = 0.0;
+            double weight = 1.0 / n;
+            double sum = 0.0;
 
             for (int i = 0; i < n; i++)
             {
-                tmp2 += System.Math.Pow(Convert.ToDouble(nums[i]) - xa, 2.0);
+                sum += System.Math.Pow(Convert.ToDouble(nums[i]) - xa, 2.0);
             }
 
-            return tmp1 * tmp2;
+            return weight * sum;
         }
 
-        private static double GetDispersion(int n, double xa, double ya,
+        private static double GetCovariance(int n, double xa, double ya,
                                              ArrayList xnums, ArrayList ynums)
         {
-            double tmp1 = 1.0 / n;
-            double tmp2 = 0.0;
+            double weight = 1.0 / n;
+            double sum = 0.0;
 
             for (int i = 0; i < n; i++)
             {
-                tmp2 += (Convert.ToDouble(xnums[i]) - xa) * (Convert.ToDouble(ynums[i]) - ya);
+                sum += (Convert.ToDouble(xnums[i]) - xa) * (Convert.ToDouble(ynums[i]) - ya);
             }
 
-            return tmp1 * tmp2;
+            return weight * sum;
         }
         #endregion
 

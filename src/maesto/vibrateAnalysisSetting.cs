@@ -220,10 +220,10 @@ namespace maesto
 
         private void analysisPreprocessing()
         {
-            power = Convert.ToInt16(Math.Ceiling(Math.Log(1 / (double)vibSampling, 2)));
+            power = Convert.ToInt16(Math.Ceiling(Math.Log(1 / vibSampling, 2)));
 
-            columnNumber = Convert.ToInt32(Math.Floor((double)vibRecordTime / splitTime)) - 1;
-            int columnNumberBuffer = Convert.ToInt32(Math.Floor((double)vibRecordTime / splitTime));
+            columnNumber = Convert.ToInt32(Math.Floor(vibRecordTime / splitTime)) - 1;
+            int columnNumberBuffer = Convert.ToInt32(Math.Floor(vibRecordTime / splitTime));
             int nn = 0;
             int kk = 0;
             for (kk = 0; kk < 100000; kk++)
@@ -234,7 +234,7 @@ namespace maesto
                     break;
                 }
             }
-            int Loop = Convert.ToInt16(Math.Ceiling(Math.Pow(2, (double)power) / (double)nn));
+            int Loop = Convert.ToInt16(Math.Ceiling(Math.Pow(2, power) / nn));
 
             for (int ii = 0; ii < columnNumberBuffer - 1; ii++)
             {
@@ -245,13 +245,13 @@ namespace maesto
                 {
                     for (int jj = 1; jj < Loop + 1; jj++)
                     {
-                        if (Convert.ToDouble(jj % 2) == 0)
+                        if (jj % 2 == 0)
                         {
                             for (kk = nn - 1; kk > -1; kk--)
                             {
-                                if (count < Math.Pow(2, (double)power))
+                                if (count < Math.Pow(2, power))
                                 {
-                                    ((ArrayList)vibSoundSource[ii]).Add(Convert.ToDouble(vibWaveData[kk + ii * nn]) * Math.Sin(Convert.ToDouble((jj - 1) * nn + kk) / (Convert.ToDouble(Math.Pow(2, (double)power)) - 1) * Math.PI));
+                                    ((ArrayList)vibSoundSource[ii]).Add(Convert.ToDouble(vibWaveData[kk + ii * nn]) * Math.Sin(Convert.ToDouble((jj - 1) * nn + kk) / (Math.Pow(2, power) - 1) * Math.PI));
                                 }
                                 else
                                 {
@@ -264,9 +264,9 @@ namespace maesto
                         {
                             for (kk = 0; kk < nn; kk++)
                             {
-                                if (count < Math.Pow(2, (double)power))
+                                if (count < Math.Pow(2, power))
                                 {
-                                    ((ArrayList)vibSoundSource[ii]).Add(Convert.ToDouble(vibWaveData[kk + ii * nn]) * Math.Sin(Convert.ToDouble((jj - 1) * nn + kk) / (Convert.ToDouble(Math.Pow(2, (double)power)) - 1) * Math.PI));
+                                    ((ArrayList)vibSoundSource[ii]).Add(Convert.ToDouble(vibWaveData[kk + ii * nn]) * Math.Sin(Convert.ToDouble((jj - 1) * nn + kk) / (Math.Pow(2, power) - 1) * Math.PI));
                                 }
                                 else
                                 {
@@ -284,15 +284,15 @@ namespace maesto
 
         private void analysisFourierTransform()
         {
-            Complex[] comp1 = new Complex[Convert.ToInt32(Math.Pow(2, (double)power))];
-            Complex[] comp2 = new Complex[Convert.ToInt32(Math.Pow(2, (double)power))];
+            Complex[] comp1 = new Complex[Convert.ToInt32(Math.Pow(2, power))];
+            Complex[] comp2 = new Complex[Convert.ToInt32(Math.Pow(2, power))];
 
 
             maxWaveNorm = 0;
             for (int ii = 0; ii < columnNumber; ii++)
             {
                 vibWaveNorm.Add(new ArrayList());
-                for (int jj = 0; jj < Math.Pow(2, (double)power); jj++)
+                for (int jj = 0; jj < Math.Pow(2, power); jj++)
                 {
                     comp1[jj] = new Complex();
                     comp1[jj].r = Convert.ToDouble(((ArrayList)vibSoundSource[ii])[jj]);
@@ -302,7 +302,7 @@ namespace maesto
                 comp2.Initialize();
 
                 FourieTransform ft = new FourieTransform();
-                comp2 = ft.SplitRadixFourieTransform(Convert.ToInt32(Math.Pow(2, (double)power)), comp1);
+                comp2 = ft.SplitRadixFourieTransform(Convert.ToInt32(Math.Pow(2, power)), comp1);
 
                 for (int jj = 0; jj < comp2.Length; jj++)
                 {
@@ -326,7 +326,7 @@ namespace maesto
                 }
                 else
                 {
-                    vibFreq.Add(Math.Log10(1 / vibSampling / Math.Pow(2, (double)power) * ii));
+                    vibFreq.Add(Math.Log10(1 / vibSampling / Math.Pow(2, power) * ii));
                 }
 
             }
@@ -363,7 +363,7 @@ namespace maesto
                 int maxPoint1 = sm1.maxPoint((ArrayList)vibWaveNorm[ii]);
 
                 //音符の合音成分の各点列の参照
-                ArrayList alsi = new ArrayList();
+                ArrayList harmonicPosition = new ArrayList();
                 for (ll = 1; ll < 7; ll++)
                 {
                     try
@@ -371,11 +371,11 @@ namespace maesto
                         //最大値付近のおおよその周波数の裾野を求める
                         if (maxPoint1 > 7)
                         {
-                            alsi.Add(Convert.ToInt16(Math.Floor((double)maxPoint1 / (double)(ll + 1))));
+                            harmonicPosition.Add(Convert.ToInt16(Math.Floor((double)maxPoint1 / (ll + 1))));
                         }
                         else
                         {
-                            alsi.Add(maxPoint1);
+                            harmonicPosition.Add(maxPoint1);
                         }
 
                     }
@@ -383,59 +383,59 @@ namespace maesto
                     {
                         if (ll == 2)
                         {
-                            alsi.Add(maxPoint1);
+                            harmonicPosition.Add(maxPoint1);
                         }
                         else
                         {
-                            alsi.Add(Convert.ToInt16(Math.Floor(maxPoint1 / 2.0)));
+                            harmonicPosition.Add(Convert.ToInt16(Math.Floor(maxPoint1 / 2.0)));
                         }
                     }
 
                 }
 
                 //各参照点周りのおおよその周波数の母音情報を抜き出し
-                ArrayList alsi2 = new ArrayList();
+                ArrayList nearBy = new ArrayList();
                 for (int nn = 0; nn < 6; nn++)
                 {
-                    ArrayList alsi3 = new ArrayList();
+                    ArrayList nearByArray = new ArrayList();
                     for (ll = -5; ll < 6; ll++)
                     {
                         try
                         {
-                            alsi3.Add(Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(alsi[nn]) + ll]));
+                            nearByArray.Add(Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(harmonicPosition[nn]) + ll]));
                         }
                         catch
                         {
-                            alsi3.Add(Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(alsi[nn])]));
+                            nearByArray.Add(Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(harmonicPosition[nn])]));
                         }
                     }
-                    alsi2.Add(sm1.maxPoint(alsi3) - 5 + Convert.ToInt32(alsi[nn]));
+                    nearBy.Add(sm1.maxPoint(nearByArray) - 5 + Convert.ToInt32(harmonicPosition[nn]));
                 }
 
                 //取得したおおよその周波数の流れに沿って参照点に補正をかけ、最終的な補正された参照点を得る
-                if ((Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(alsi2[5])]) * m_acs.NoteCalibrationFactor) > Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[maxPoint1]))
+                if ((Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(nearBy[5])]) * m_acs.NoteCalibrationFactor) > Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[maxPoint1]))
                 {
-                    vibPlayerFrequency[ii] = Math.Pow(10, Convert.ToDouble(vibFreq[Convert.ToInt32(alsi2[5])]));
+                    vibPlayerFrequency[ii] = Math.Pow(10, Convert.ToDouble(vibFreq[Convert.ToInt32(nearBy[5])]));
                 }
-                else if ((Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(alsi2[4])]) * m_acs.NoteCalibrationFactor) > Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[maxPoint1]))
+                else if ((Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(nearBy[4])]) * m_acs.NoteCalibrationFactor) > Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[maxPoint1]))
                 {
-                    vibPlayerFrequency[ii] = Math.Pow(10, Convert.ToDouble(vibFreq[Convert.ToInt32(alsi2[4])]));
+                    vibPlayerFrequency[ii] = Math.Pow(10, Convert.ToDouble(vibFreq[Convert.ToInt32(nearBy[4])]));
                 }
-                else if ((Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(alsi2[3])]) * m_acs.NoteCalibrationFactor) > Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[maxPoint1]))
+                else if ((Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(nearBy[3])]) * m_acs.NoteCalibrationFactor) > Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[maxPoint1]))
                 {
-                    vibPlayerFrequency[ii] = Math.Pow(10, Convert.ToDouble(vibFreq[Convert.ToInt32(alsi2[3])]));
+                    vibPlayerFrequency[ii] = Math.Pow(10, Convert.ToDouble(vibFreq[Convert.ToInt32(nearBy[3])]));
                 }
-                else if ((Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(alsi2[2])]) * m_acs.NoteCalibrationFactor) > Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[maxPoint1]))
+                else if ((Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(nearBy[2])]) * m_acs.NoteCalibrationFactor) > Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[maxPoint1]))
                 {
-                    vibPlayerFrequency[ii] = Math.Pow(10, Convert.ToDouble(vibFreq[Convert.ToInt32(alsi2[2])]));
+                    vibPlayerFrequency[ii] = Math.Pow(10, Convert.ToDouble(vibFreq[Convert.ToInt32(nearBy[2])]));
                 }
-                else if ((Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(alsi2[1])]) * m_acs.NoteCalibrationFactor) > Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[maxPoint1]))
+                else if ((Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(nearBy[1])]) * m_acs.NoteCalibrationFactor) > Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[maxPoint1]))
                 {
-                    vibPlayerFrequency[ii] = Math.Pow(10, Convert.ToDouble(vibFreq[Convert.ToInt32(alsi2[1])]));
+                    vibPlayerFrequency[ii] = Math.Pow(10, Convert.ToDouble(vibFreq[Convert.ToInt32(nearBy[1])]));
                 }
-                else if ((Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(alsi2[0])]) * m_acs.NoteCalibrationFactor) > Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[maxPoint1]))
+                else if ((Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[Convert.ToInt16(nearBy[0])]) * m_acs.NoteCalibrationFactor) > Convert.ToDouble(((ArrayList)vibWaveNorm[ii])[maxPoint1]))
                 {
-                    vibPlayerFrequency[ii] = Math.Pow(10, Convert.ToDouble(vibFreq[Convert.ToInt32(alsi2[0])]));
+                    vibPlayerFrequency[ii] = Math.Pow(10, Convert.ToDouble(vibFreq[Convert.ToInt32(nearBy[0])]));
                 }
             }
         }
@@ -568,7 +568,7 @@ namespace maesto
             for (int jj = 0; jj < columnNumber; jj++)
             {
                 double wavemax = 0;
-                for (int kk = 0; kk < Math.Pow(2, (double)power); kk++)
+                for (int kk = 0; kk < Math.Pow(2, power); kk++)
                 {
                     wavemax = Math.Max(Convert.ToDouble(((ArrayList)vibWaveNorm[jj])[kk]), wavemax);
                 }
@@ -582,7 +582,7 @@ namespace maesto
             }
             for (int jj = 0; jj < columnNumber; jj++)
             {
-                if (Convert.ToDouble(vibPlayerFrequency[jj]) < Convert.ToDouble(124))
+                if (Convert.ToDouble(vibPlayerFrequency[jj]) < 124)
                 {
                     vibTargetNotePoint[jj] = 10000;
                 }
