@@ -817,7 +817,7 @@ namespace maesto
             g.DrawLine(drawPen1, 29, 40,   31, 40);       //音量解析の折れ線グラフの目盛りの線分を引く
             g.DrawString("[ 秒 ]", font, Brushes.Black, new Point(757, 70));    //音量解析の折れ線グラフの横軸の時間を表す文字列を表示
             Font font3 = new Font("Century", 7);
-            g.DrawString( Convert.ToString(0), font3, Brushes.Gray, new Point( 19, 35 ) );
+            g.DrawString( "0", font3, Brushes.Gray, new Point( 19, 35 ) );
 
             //ｘ軸の目盛りを作成
             for(int count1 = 0; count1 < xLangeMaxTotal; count1++)
@@ -1049,15 +1049,15 @@ namespace maesto
             Font font1 = new Font("MS P ゴシック", 7);
             g.DrawString("強度",  font1, Brushes.Black, new Point( 0,0 ));
             Font font2 = new Font("Arial", 8);
-            g.DrawString( Convert.ToString(10), font2, Brushes.Black, new Point( 13, 70 ) );
-            g.DrawString( Convert.ToString(10), font2, Brushes.Black, new Point( 113, 70 ) );
-            g.DrawString( Convert.ToString(10), font2, Brushes.Black, new Point( 213, 70 ) );
-            g.DrawString( Convert.ToString(10), font2, Brushes.Black, new Point( 313, 70 ) );
+            g.DrawString( "10", font2, Brushes.Black, new Point( 13, 70 ) );
+            g.DrawString( "10", font2, Brushes.Black, new Point( 113, 70 ) );
+            g.DrawString( "10", font2, Brushes.Black, new Point( 213, 70 ) );
+            g.DrawString( "10", font2, Brushes.Black, new Point( 313, 70 ) );
             g.DrawString( "[ Hz ]", font2, Brushes.Black, new Point( 340, 69 ) );
             Font font3 = new Font("Arial", 6);
-            g.DrawString( Convert.ToString(2), font3, Brushes.Black, new Point( 127, 70 ) );
-            g.DrawString( Convert.ToString(3), font3, Brushes.Black, new Point( 227, 70 ) );
-            g.DrawString( Convert.ToString(4), font3, Brushes.Black, new Point( 327, 70 ) );
+            g.DrawString( "2", font3, Brushes.Black, new Point( 127, 70 ) );
+            g.DrawString( "3", font3, Brushes.Black, new Point( 227, 70 ) );
+            g.DrawString( "4", font3, Brushes.Black, new Point( 327, 70 ) );
             font2.Dispose();
             font1.Dispose();
             font3.Dispose();

@@ -1124,7 +1124,7 @@ namespace maesto
 
 
             //ピクチャボックスのフォント・ブラシ・パスの設定
-            myGraphics.DrawString(System.Convert.ToString(0), gosenfuFont2, System.Drawing.Brushes.Gray, new Point(19, 35));
+            myGraphics.DrawString("0", gosenfuFont2, System.Drawing.Brushes.Gray, new Point(19, 35));
 
 
 
@@ -1230,7 +1230,7 @@ namespace maesto
 
 
             //音が発生した場合は加音をスコア上にプロット
-            myGraphics.DrawEllipse(penBlack, System.Convert.ToInt32(25), (int)System.Math.Round(System.Convert.ToDouble(((System.Collections.ArrayList)m_acs.StaffCharacter[0])[0])), 4, 4);
+            myGraphics.DrawEllipse(penBlack, 25, (int)System.Math.Round(System.Convert.ToDouble(((System.Collections.ArrayList)m_acs.StaffCharacter[0])[0])), 4, 4);
 
 
 

@@ -43,8 +43,8 @@ namespace maesto
       private System.Windows.Forms.ToolStripButton saveToolStripButton;
       private System.Windows.Forms.SaveFileDialog saveFileDialog;
 
-      //make input value temporary
-      private double tempvalue = 133;
+      //対数目盛の1桁分の幅
+      private double decadeWidth = 133;
 
       analysisChartScreen m_acs;
       ArrayList graphTargetWaveNorm;
@@ -743,7 +743,7 @@ namespace maesto
 
             double freqNote = Convert.ToDouble(m_acs.PlayerFrequency[fftTargetColumn]);
 
-            gf.DrawGraphMain(this.FreqPictureBox, 30, 200, 30 + 3 * tempvalue + 0.301 * tempvalue, 20, m_acs.Freq, graphTargetWaveNorm, freqNote);
+            gf.DrawGraphMain(this.FreqPictureBox, 30, 200, 30 + 3 * decadeWidth + 0.301 * decadeWidth, 20, m_acs.Freq, graphTargetWaveNorm, freqNote);
             NoteText.Text = Convert.ToString(m_acs.TargetNoteName[fftTargetColumn]);
             FreqText.Text = Convert.ToString(Math.Round(Convert.ToDouble(m_acs.PlayerFrequency[fftTargetColumn])));
 
@@ -751,7 +751,7 @@ namespace maesto
             secondToolStripStatusLabel.Text = m_acs.TargetSecondText_Text + "秒";
             
             //ノイズレベルによる表示制御
-            if (Convert.ToDouble(m_acs.TargetNotePoint[fftTargetColumn]) == Convert.ToDouble(10000))
+            if (Convert.ToDouble(m_acs.TargetNotePoint[fftTargetColumn]) == 10000)
             {
                 toolStripStatusLabel.Text = Convert.ToString(m_acs.NoiseAlert[fftTargetColumn]);
             }
@@ -789,7 +789,7 @@ namespace maesto
          Font freqText = new Font("Arial", 7);
 
          double x0 = 30;
-         double x1 = 30 + 3 * tempvalue + 0.301 * tempvalue;
+         double x1 = 30 + 3 * decadeWidth + 0.301 * decadeWidth;
          double y0 = 20;
          double y1 = 200;
 
@@ -820,7 +820,7 @@ namespace maesto
          }
 
          //スケールの設定
-         double maxF = Math.Log10(Convert.ToDouble(20000));
+         double maxF = Math.Log10(20000);
          double maxW_g = 0.5;
 
          //最大値の探索
@@ -838,7 +838,7 @@ namespace maesto
          {
             for (int i = 15; i < m_acs.Freq.Count; i++)
             {
-               px = Convert.ToInt32((x1 - x0) / (maxF - (Math.Log10(Convert.ToDouble(10)))) * (Convert.ToDouble(m_acs.Freq[i]) - (Math.Log10(Convert.ToDouble(10)))));
+               px = Convert.ToInt32((x1 - x0) / (maxF - (Math.Log10(10))) * (Convert.ToDouble(m_acs.Freq[i]) - (Math.Log10(10))));
                py = Convert.ToInt32(-(y0 - y1) / maxW_g * Convert.ToDouble(graphWaveNorm[i]));
                graph[i - 15] = new Point(px + (int)x0, (int)y1 - py);
             }
@@ -855,21 +855,21 @@ namespace maesto
          for (int i = 1; i < 11; i++)
          {
             int difx;
-            difx = Convert.ToInt32((x1 - x0) / (maxF - (Math.Log10(Convert.ToDouble(10)))) * ((Math.Log10(Convert.ToDouble(m_acs.PlayerFrequency[m_acs.FftTargetColumn]) * i) - (Math.Log10(Convert.ToDouble(10))))));
+            difx = Convert.ToInt32((x1 - x0) / (maxF - (Math.Log10(10))) * ((Math.Log10(Convert.ToDouble(m_acs.PlayerFrequency[m_acs.FftTargetColumn]) * i) - (Math.Log10(10)))));
 
-            gswitch.DrawString(Arrow, freqText, Brushes.Red, (float)(difx + (int)x0 - 3), 8);
+            gswitch.DrawString(Arrow, freqText, Brushes.Red, difx + (int)x0 - 3, 8);
 
             if (i == 1)
             {
-               gswitch.DrawString("F", freqText, Brushes.Red, (float)(difx + (int)x0 - 5), 0);
+               gswitch.DrawString("F", freqText, Brushes.Red, difx + (int)x0 - 5, 0);
             }
             else if (i < 4)
             {
-               gswitch.DrawString(Convert.ToString(i), freqText, Brushes.Red, (float)(difx + (int)x0 - 5), 0);
+               gswitch.DrawString(Convert.ToString(i), freqText, Brushes.Red, difx + (int)x0 - 5, 0);
             }
             else
             {
-               gswitch.DrawString(Convert.ToString(i), freqText, Brushes.Red, (float)(difx + (int)x0 - 5), 0);
+               gswitch.DrawString(Convert.ToString(i), freqText, Brushes.Red, difx + (int)x0 - 5, 0);
             }
          }
       }
@@ -882,42 +882,40 @@ namespace maesto
          Pen pen3 = new Pen(Color.Gray);
 
 
-         double valuenomal = 133;
-
          //スケール：横線
          for (int i = 0; i < 4; i++)
          {
             //スケール：目盛線（黒線）
-            g.DrawLine(pens, Convert.ToInt32(30 + valuenomal * i + 0.301 * valuenomal), 198, Convert.ToInt32(30 + valuenomal * i + 0.301 * valuenomal), 200);
-            g.DrawLine(pens, Convert.ToInt32(30 + valuenomal * i + 0.477 * valuenomal), 198, Convert.ToInt32(30 + valuenomal * i + 0.477 * valuenomal), 200);
-            g.DrawLine(pens, Convert.ToInt32(30 + valuenomal * i + 0.60205 * valuenomal), 198, Convert.ToInt32(30 + valuenomal * i + 0.60205 * valuenomal), 200);
-            g.DrawLine(pens, Convert.ToInt32(30 + valuenomal * i + 0.69897 * valuenomal), 198, Convert.ToInt32(30 + valuenomal * i + 0.69897 * valuenomal), 200);
-            g.DrawLine(pens, Convert.ToInt32(30 + valuenomal * i + 0.7781 * valuenomal), 198, Convert.ToInt32(30 + valuenomal * i + 0.7781 * valuenomal), 200);
-            g.DrawLine(pens, Convert.ToInt32(30 + valuenomal * i + 0.845 * valuenomal), 198, Convert.ToInt32(30 + valuenomal * i + 0.845 * valuenomal), 200);
-            g.DrawLine(pens, Convert.ToInt32(30 + valuenomal * i + 0.903 * valuenomal), 198, Convert.ToInt32(30 + valuenomal * i + 0.903 * valuenomal), 200);
-            g.DrawLine(pens, Convert.ToInt32(30 + valuenomal * i + 0.9542 * valuenomal), 198, Convert.ToInt32(30 + valuenomal * i + 0.9542 * valuenomal), 200);
-            g.DrawLine(pens, (int)(30 + i * valuenomal), 198, (int)(30 + i * valuenomal), 200);
+            g.DrawLine(pens, Convert.ToInt32(30 + decadeWidth * i + 0.301 * decadeWidth), 198, Convert.ToInt32(30 + decadeWidth * i + 0.301 * decadeWidth), 200);
+            g.DrawLine(pens, Convert.ToInt32(30 + decadeWidth * i + 0.477 * decadeWidth), 198, Convert.ToInt32(30 + decadeWidth * i + 0.477 * decadeWidth), 200);
+            g.DrawLine(pens, Convert.ToInt32(30 + decadeWidth * i + 0.60205 * decadeWidth), 198, Convert.ToInt32(30 + decadeWidth * i + 0.60205 * decadeWidth), 200);
+            g.DrawLine(pens, Convert.ToInt32(30 + decadeWidth * i + 0.69897 * decadeWidth), 198, Convert.ToInt32(30 + decadeWidth * i + 0.69897 * decadeWidth), 200);
+            g.DrawLine(pens, Convert.ToInt32(30 + decadeWidth * i + 0.7781 * decadeWidth), 198, Convert.ToInt32(30 + decadeWidth * i + 0.7781 * decadeWidth), 200);
+            g.DrawLine(pens, Convert.ToInt32(30 + decadeWidth * i + 0.845 * decadeWidth), 198, Convert.ToInt32(30 + decadeWidth * i + 0.845 * decadeWidth), 200);
+            g.DrawLine(pens, Convert.ToInt32(30 + decadeWidth * i + 0.903 * decadeWidth), 198, Convert.ToInt32(30 + decadeWidth * i + 0.903 * decadeWidth), 200);
+            g.DrawLine(pens, Convert.ToInt32(30 + decadeWidth * i + 0.9542 * decadeWidth), 198, Convert.ToInt32(30 + decadeWidth * i + 0.9542 * decadeWidth), 200);
+            g.DrawLine(pens, (int)(30 + i * decadeWidth), 198, (int)(30 + i * decadeWidth), 200);
 
             //スケール：目盛線（薄灰線）
-            g.DrawLine(pen4, Convert.ToInt32(30 + valuenomal * i + 0.301 * valuenomal), 200, Convert.ToInt32(30 + valuenomal * i + 0.301 * valuenomal), 30);
-            g.DrawLine(pen4, Convert.ToInt32(30 + valuenomal * i + 0.477 * valuenomal), 200, Convert.ToInt32(30 + valuenomal * i + 0.477 * valuenomal), 30);
-            g.DrawLine(pen4, Convert.ToInt32(30 + valuenomal * i + 0.60205 * valuenomal), 200, Convert.ToInt32(30 + valuenomal * i + 0.60205 * valuenomal), 30);
-            g.DrawLine(pen4, Convert.ToInt32(30 + valuenomal * i + 0.69897 * valuenomal), 200, Convert.ToInt32(30 + valuenomal * i + 0.69897 * valuenomal), 30);
-            g.DrawLine(pen4, Convert.ToInt32(30 + valuenomal * i + 0.7781 * valuenomal), 200, Convert.ToInt32(30 + valuenomal * i + 0.7781 * valuenomal), 30);
-            g.DrawLine(pen4, Convert.ToInt32(30 + valuenomal * i + 0.845 * valuenomal), 200, Convert.ToInt32(30 + valuenomal * i + 0.845 * valuenomal), 30);
-            g.DrawLine(pen4, Convert.ToInt32(30 + valuenomal * i + 0.903 * valuenomal), 200, Convert.ToInt32(30 + valuenomal * i + 0.903 * valuenomal), 30);
-            g.DrawLine(pen4, Convert.ToInt32(30 + valuenomal * i + 0.9542 * valuenomal), 200, Convert.ToInt32(30 + valuenomal * i + 0.9542 * valuenomal), 30);
-            g.DrawLine(pen3, (int)(30 + i * valuenomal), 23, (int)(30 + i * valuenomal), 200);
+            g.DrawLine(pen4, Convert.ToInt32(30 + decadeWidth * i + 0.301 * decadeWidth), 200, Convert.ToInt32(30 + decadeWidth * i + 0.301 * decadeWidth), 30);
+            g.DrawLine(pen4, Convert.ToInt32(30 + decadeWidth * i + 0.477 * decadeWidth), 200, Convert.ToInt32(30 + decadeWidth * i + 0.477 * decadeWidth), 30);
+            g.DrawLine(pen4, Convert.ToInt32(30 + decadeWidth * i + 0.60205 * decadeWidth), 200, Convert.ToInt32(30 + decadeWidth * i + 0.60205 * decadeWidth), 30);
+            g.DrawLine(pen4, Convert.ToInt32(30 + decadeWidth * i + 0.69897 * decadeWidth), 200, Convert.ToInt32(30 + decadeWidth * i + 0.69897 * decadeWidth), 30);
+            g.DrawLine(pen4, Convert.ToInt32(30 + decadeWidth * i + 0.7781 * decadeWidth), 200, Convert.ToInt32(30 + decadeWidth * i + 0.7781 * decadeWidth), 30);
+            g.DrawLine(pen4, Convert.ToInt32(30 + decadeWidth * i + 0.845 * decadeWidth), 200, Convert.ToInt32(30 + decadeWidth * i + 0.845 * decadeWidth), 30);
+            g.DrawLine(pen4, Convert.ToInt32(30 + decadeWidth * i + 0.903 * decadeWidth), 200, Convert.ToInt32(30 + decadeWidth * i + 0.903 * decadeWidth), 30);
+            g.DrawLine(pen4, Convert.ToInt32(30 + decadeWidth * i + 0.9542 * decadeWidth), 200, Convert.ToInt32(30 + decadeWidth * i + 0.9542 * decadeWidth), 30);
+            g.DrawLine(pen3, (int)(30 + i * decadeWidth), 23, (int)(30 + i * decadeWidth), 200);
          }
 
          //目盛線の追加分
-         g.DrawLine(pens, Convert.ToInt32(30 + 3 * valuenomal + 0.301 * valuenomal), 198, Convert.ToInt32(30 + 3 * valuenomal + 0.301 * valuenomal), 200);
-         g.DrawLine(pen4, Convert.ToInt32(30 + 3 * valuenomal + 0.301 * valuenomal), 30, Convert.ToInt32(30 + 3 * valuenomal + 0.301 * valuenomal), 200);
+         g.DrawLine(pens, Convert.ToInt32(30 + 3 * decadeWidth + 0.301 * decadeWidth), 198, Convert.ToInt32(30 + 3 * decadeWidth + 0.301 * decadeWidth), 200);
+         g.DrawLine(pen4, Convert.ToInt32(30 + 3 * decadeWidth + 0.301 * decadeWidth), 30, Convert.ToInt32(30 + 3 * decadeWidth + 0.301 * decadeWidth), 200);
 
          //横向き目盛線
          for (int i = 0; i < 6; i++)
          {
-            g.DrawLine(pen4, Convert.ToInt32(30), Convert.ToInt32(200 - 30 * i), (int)(30 + 3 * valuenomal + 0.301 * valuenomal), Convert.ToInt32(200 - 30 * i));
+            g.DrawLine(pen4, 30, 200 - 30 * i, (int)(30 + 3 * decadeWidth + 0.301 * decadeWidth), 200 - 30 * i);
          }
 
          //軸のラベル
@@ -925,16 +923,16 @@ namespace maesto
          g.DrawString("Int.", font1, Brushes.Black, new Point(5, 10));
 
          Font font2 = new Font("Arial", 8);
-         g.DrawString(Convert.ToString(10), font2, Brushes.Black, new Point(23, 200));
-         g.DrawString(Convert.ToString(10), font2, Brushes.Black, new Point((int)(30 + valuenomal - 7), 200));
-         g.DrawString(Convert.ToString(10), font2, Brushes.Black, new Point((int)(30 + 2 * valuenomal - 7), 200));
-         g.DrawString(Convert.ToString(10), font2, Brushes.Black, new Point((int)(30 + 3 * valuenomal - 7), 200));
+         g.DrawString("10", font2, Brushes.Black, new Point(23, 200));
+         g.DrawString("10", font2, Brushes.Black, new Point((int)(30 + decadeWidth - 7), 200));
+         g.DrawString("10", font2, Brushes.Black, new Point((int)(30 + 2 * decadeWidth - 7), 200));
+         g.DrawString("10", font2, Brushes.Black, new Point((int)(30 + 3 * decadeWidth - 7), 200));
          g.DrawString("[ Hz ]", font2, Brushes.Black, new Point(455, 200));
 
          Font font3 = new Font("Arial", 6);
-         g.DrawString(Convert.ToString(2), font3, Brushes.Black, new Point((int)(30 + valuenomal + 7), 200));
-         g.DrawString(Convert.ToString(3), font3, Brushes.Black, new Point((int)(30 + 2 * valuenomal + 7), 200));
-         g.DrawString(Convert.ToString(4), font3, Brushes.Black, new Point((int)(30 + 3 * valuenomal + 7), 200));
+         g.DrawString("2", font3, Brushes.Black, new Point((int)(30 + decadeWidth + 7), 200));
+         g.DrawString("3", font3, Brushes.Black, new Point((int)(30 + 2 * decadeWidth + 7), 200));
+         g.DrawString("4", font3, Brushes.Black, new Point((int)(30 + 3 * decadeWidth + 7), 200));
       }
       #endregion
 
@@ -967,8 +965,6 @@ namespace maesto
 
             SeekingMin sm = new SeekingMin();
             int temporaryPoint = sm.minPoint(distanceFromRatioNote);
-            ArrayList codeNameArray = new ArrayList();
-            codeNameArray.Add(m_acs.NoteName[temporaryPoint]);
 
             switch (i)
             {
@@ -1011,11 +1007,11 @@ namespace maesto
             {
                //まずは器の確保
                this.freqCompArray.Add(new System.Collections.ArrayList());
-               ((System.Collections.ArrayList)this.freqCompArray[0]).Add((string)strategyNameToolStripStatusLabel.Text);
+               ((System.Collections.ArrayList)this.freqCompArray[0]).Add(strategyNameToolStripStatusLabel.Text);
                this.freqCompArray.Add(new System.Collections.ArrayList());
-               ((System.Collections.ArrayList)this.freqCompArray[1]).Add((string)m_acs.TargetSecondText_Text);
+               ((System.Collections.ArrayList)this.freqCompArray[1]).Add(m_acs.TargetSecondText_Text);
                this.freqCompArray.Add(new System.Collections.ArrayList());
-               ((System.Collections.ArrayList)this.freqCompArray[2]).Add((string)noteText.Text);
+               ((System.Collections.ArrayList)this.freqCompArray[2]).Add(noteText.Text);
                for (int i = 0; i < ((ArrayList)m_acs.WaveNorm[0]).Count; i++)
                {
                   this.freqCompArray.Add(new System.Collections.ArrayList());
@@ -1024,9 +1020,9 @@ namespace maesto
             }
             else
             {
-               ((System.Collections.ArrayList)this.freqCompArray[0]).Add((string)strategyNameToolStripStatusLabel.Text);
-               ((System.Collections.ArrayList)this.freqCompArray[1]).Add((string)m_acs.TargetSecondText_Text);
-               ((System.Collections.ArrayList)this.freqCompArray[2]).Add((string)noteText.Text);
+               ((System.Collections.ArrayList)this.freqCompArray[0]).Add(strategyNameToolStripStatusLabel.Text);
+               ((System.Collections.ArrayList)this.freqCompArray[1]).Add(m_acs.TargetSecondText_Text);
+               ((System.Collections.ArrayList)this.freqCompArray[2]).Add(noteText.Text);
                for (int i = 0; i < ((ArrayList)m_acs.WaveNorm[0]).Count; i++)
                {
                   ((System.Collections.ArrayList)this.freqCompArray[3 + i]).Add((double)(((ArrayList)m_acs.WaveNorm[m_acs.FftTargetColumn])[i]));
@@ -1105,16 +1101,16 @@ namespace maesto
          g.DrawString("Int.", font1, Brushes.Black, new Point(5, 10));
 
          Font font2 = new Font("Arial", 8);
-         g.DrawString(Convert.ToString(10), font2, Brushes.Black, new Point(23, 200));
-         g.DrawString(Convert.ToString(10), font2, Brushes.Black, new Point((int)(30 + tempvalue - 7), 200));
-         g.DrawString(Convert.ToString(10), font2, Brushes.Black, new Point((int)(30 + 2 * tempvalue - 7), 200));
-         g.DrawString(Convert.ToString(10), font2, Brushes.Black, new Point((int)(30 + 3 * tempvalue - 7), 200));
+         g.DrawString("10", font2, Brushes.Black, new Point(23, 200));
+         g.DrawString("10", font2, Brushes.Black, new Point((int)(30 + decadeWidth - 7), 200));
+         g.DrawString("10", font2, Brushes.Black, new Point((int)(30 + 2 * decadeWidth - 7), 200));
+         g.DrawString("10", font2, Brushes.Black, new Point((int)(30 + 3 * decadeWidth - 7), 200));
          g.DrawString("[ Hz ]", font2, Brushes.Black, new Point(455, 200));
 
          Font font3 = new Font("Arial", 6);
-         g.DrawString(Convert.ToString(2), font3, Brushes.Black, new Point((int)(30 + tempvalue + 7), 200));
-         g.DrawString(Convert.ToString(3), font3, Brushes.Black, new Point((int)(30 + 2 * tempvalue + 7), 200));
-         g.DrawString(Convert.ToString(4), font3, Brushes.Black, new Point((int)(30 + 3 * tempvalue + 7), 200));
+         g.DrawString("2", font3, Brushes.Black, new Point((int)(30 + decadeWidth + 7), 200));
+         g.DrawString("3", font3, Brushes.Black, new Point((int)(30 + 2 * decadeWidth + 7), 200));
+         g.DrawString("4", font3, Brushes.Black, new Point((int)(30 + 3 * decadeWidth + 7), 200));
       }
    }
 }

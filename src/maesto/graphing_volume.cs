@@ -58,7 +58,7 @@ namespace maesto {
             var scaleSizePen = new Pen(Color.White);
             var scaleValueFont= new Font("Century",7);
 
-            graphGraphics.DrawString(Convert.ToString(0),scaleValueFont,Brushes.White,new Point(25,5));
+            graphGraphics.DrawString("0",scaleValueFont,Brushes.White,new Point(25,5));
 
             xLangeMaxTotal = Math.Ceiling (Convert.ToDouble(X[X.Count-1]));
             graphGraphics.DrawLine(scaleSizePen,29,20,29,28);

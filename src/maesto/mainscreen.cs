@@ -444,11 +444,11 @@ namespace maesto
 			WindowToCenter();
 
 			m_acs = new analysisChartScreen(this,m_sf);    
-			this.AddOwnedForm((System.Windows.Forms.Form)m_acs);
+			this.AddOwnedForm(m_acs);
 			m_acs.Show();
 			
 			m_rp = new recPlay(this,m_sf,m_acs);  
-			this.AddOwnedForm((System.Windows.Forms.Form)m_rp);
+			this.AddOwnedForm(m_rp);
 			m_rp.Show();
 
 			m_sf[sfNumber]=new statusform1(this,m_acs,m_rp);
@@ -530,8 +530,8 @@ namespace maesto
 
 						System.Collections.ArrayList time_tmp = new System.Collections.ArrayList();
 						//1サンプルあたりの時間
-						System.Collections.ArrayList wveData_R=new System.Collections.ArrayList();
 						System.Collections.ArrayList wveData_L=new System.Collections.ArrayList();
+						System.Collections.ArrayList wveData_R=new System.Collections.ArrayList();
 
 						double sampling_tmp=0;
 						double recordTime_tmp=0;
@@ -581,11 +581,11 @@ namespace maesto
 										recordTime_tmp= (sampling_tmp)* dummyW16.Length/2;
 										for(i=0;i<dummyW16.Length/2;i++)
 										{
-											wveData_R.Add(dummyW16[i*2]);                                        
+											wveData_L.Add(dummyW16[i*2]);                                        
 										}										
 										for(i=0;i<dummyW16.Length/2;i++)
 										{
-											wveData_L.Add(dummyW16[i*2+1]);                                        
+											wveData_R.Add(dummyW16[i*2+1]);                                        
 										}									
 									}
 									else
@@ -594,7 +594,7 @@ namespace maesto
 										recordTime_tmp= (sampling_tmp)* dummyW16.Length;
 										for(i=0;i<dummyW16.Length;i++)
 										{
-											wveData_R.Add(dummyW16[i]);  
+											wveData_L.Add(dummyW16[i]);  
 										}
 									}
 									dummyW16 = null;
@@ -610,11 +610,11 @@ namespace maesto
 										recordTime_tmp= (sampling_tmp)* dummyW8.Length/2;
 										for(i=0;i<dummyW8.Length/2;i++)
 										{
-											wveData_R.Add(dummyW8[i*2]-128);                                        
+											wveData_L.Add(dummyW8[i*2]-128);                                        
 										}										
 										for(i=0;i<dummyW8.Length/2;i++)
 										{
-											wveData_L.Add(dummyW8[i*2+1]-128);                                        
+											wveData_R.Add(dummyW8[i*2+1]-128);                                        
 										}
 									}
 									else
@@ -623,12 +623,12 @@ namespace maesto
 										recordTime_tmp= (sampling_tmp)* dummyW8.Length;
 										for(i=0;i<dummyW8.Length;i++)
 										{
-											wveData_R.Add(dummyW8[i]-128);                                        
+											wveData_L.Add(dummyW8[i]-128);                                        
 										}
 									}
 									dummyW8 = null;                                 
 								}
-								for(i=0;i<wveData_R.Count;i++)
+								for(i=0;i<wveData_L.Count;i++)
 								{
 									time_tmp.Add(sampling_tmp*i);                           
 								}
@@ -655,7 +655,7 @@ namespace maesto
 						//区切りラインをNロートにあわせる。
 						double xValue = System.Math.Ceiling(System.Convert.ToDouble(time_tmp[time_tmp.Count-1]));
 
-						analysisTermIndicationScreen analysisTermIndiMessage = new analysisTermIndicationScreen(this,time_tmp,wveData_R,xValue,recordTime_tmp);
+						analysisTermIndicationScreen analysisTermIndiMessage = new analysisTermIndicationScreen(this,time_tmp,wveData_L,xValue,recordTime_tmp);
 						if(analysisTermIndiMessage.ShowDialog()==DialogResult.OK)
 						{
 							this.Cursor=System.Windows.Forms.Cursors.WaitCursor;
@@ -707,23 +707,23 @@ namespace maesto
 							finfo.Attributes |= System.IO.FileAttributes.Hidden;
 
 							recordTime = analysisEndTime-analysisStartTime;
-							for(i=System.Convert.ToInt32(System.Math.Floor((double)(analysisStartTime/sampling)));i<System.Math.Floor((double)(analysisEndTime/sampling));i++)
+							for(i=System.Convert.ToInt32(System.Math.Floor(analysisStartTime/sampling));i<System.Math.Floor(analysisEndTime/sampling);i++)
 							{
 								//モノラルに変更
-								time.Add(System.Convert.ToDouble(time_tmp[i])-System.Convert.ToDouble(time_tmp[System.Convert.ToInt32(System.Math.Floor((double)(analysisStartTime/sampling)))])); //１サンプルあたり時間＝１サンプリングタイム
-								WaveData.Add(System.Convert.ToDouble(wveData_R[i]));
+								time.Add(System.Convert.ToDouble(time_tmp[i])-System.Convert.ToDouble(time_tmp[System.Convert.ToInt32(System.Math.Floor(analysisStartTime/sampling))])); //１サンプルあたり時間＝１サンプリングタイム
+								WaveData.Add(System.Convert.ToDouble(wveData_L[i]));
 							}
 							System.Collections.ArrayList wveData_R2=new System.Collections.ArrayList();
-							if(wveData_L.Count>0)
+							if(wveData_R.Count>0)
 							{
-								for(i=System.Convert.ToInt32(System.Math.Floor((double)(analysisStartTime/sampling)));i<System.Math.Floor((double)(analysisEndTime/sampling));i++)
+								for(i=System.Convert.ToInt32(System.Math.Floor(analysisStartTime/sampling));i<System.Math.Floor(analysisEndTime/sampling);i++)
 								{
-									wveData_R2.Add(System.Convert.ToDouble(wveData_L[i]));
+									wveData_R2.Add(System.Convert.ToDouble(wveData_R[i]));
 								}
 							}
 							time_tmp = null;
-							wveData_R = null;
 							wveData_L = null;
+							wveData_R = null;
 							xLangeMaxTotal = System.Math.Ceiling(System.Convert.ToDouble(time[time.Count-1]));
 							m_sf[targetWindow].Statusform1_Text=wavFileName;
 							GraphingVolume dws=new GraphingVolume();
@@ -778,7 +778,7 @@ namespace maesto
 					if(m_acs==null || m_acs.IsDisposed)
 					{
 						m_acs = new analysisChartScreen(this,m_sf);                
-						this.AddOwnedForm((System.Windows.Forms.Form)m_acs);
+						this.AddOwnedForm(m_acs);
 						m_acs.Show();
 						for(int i=0;i<filePathSet.Count;i++)
 						{
@@ -815,7 +815,7 @@ namespace maesto
 					if(m_rp==null || m_rp.IsDisposed)
 					{
 						m_rp = new recPlay(this,m_sf,m_acs);                
-						this.AddOwnedForm((System.Windows.Forms.Form)m_rp);
+						this.AddOwnedForm(m_rp);
 						m_rp.Show();
 						for(int i=0;i<filePathSet.Count;i++)
 						{
@@ -855,7 +855,7 @@ namespace maesto
 				private void versioninfoToolStripMenuItem_Click(object sender, System.EventArgs e)
 				{
 					versionScreen vs = new versionScreen();               
-					this.AddOwnedForm((System.Windows.Forms.Form)vs);
+					this.AddOwnedForm(vs);
 					vs.Show();						//バージョン情報画面を表示
 				}
 				
@@ -863,7 +863,7 @@ namespace maesto
 				private void registrationToolStripMenuItem_Click(object sender, System.EventArgs e)
 				{
 					rs = new registrationScreen();
-					this.AddOwnedForm((System.Windows.Forms.Form)rs);
+					this.AddOwnedForm(rs);
 					rs.ShowDialog();
 				}
 				
@@ -873,7 +873,7 @@ namespace maesto
 					if(m_phs==null || m_phs.IsDisposed)
 					{
 						m_phs = new operationHelpScreen(this);
-						this.AddOwnedForm((System.Windows.Forms.Form)m_phs);
+						this.AddOwnedForm(m_phs);
 						m_phs.Show();
 					}   
 					else
@@ -917,26 +917,24 @@ namespace maesto
 						}
 						for(int k=0;k<dirArray.Count;k++)
 						{
-							System.Collections.ArrayList p1=new System.Collections.ArrayList();
+							System.Collections.ArrayList filePaths=new System.Collections.ArrayList();
 
 							string[] entries = System.IO.Directory.GetFiles(System.Convert.ToString(dirArray[k]));
 							foreach (string entry in entries)
 							{
-								string p = null;
-								p = entry;
-								p1.Add(p);
+								filePaths.Add(entry);
 							}
 
-							for (int j = 0; j < p1.Count; j++)
+							for (int j = 0; j < filePaths.Count; j++)
 							{
 								System.IO.FileAttributes fAttr;
 								try
 								{
-									fAttr = System.IO.File.GetAttributes(System.Convert.ToString(p1[j]));
+									fAttr = System.IO.File.GetAttributes(System.Convert.ToString(filePaths[j]));
 									if((fAttr & System.IO.FileAttributes.Hidden)==System.IO.FileAttributes.Hidden
-										&& System.IO.Path.GetFileName(System.Convert.ToString(p1[j])).StartsWith("temp_"))
+										&& System.IO.Path.GetFileName(System.Convert.ToString(filePaths[j])).StartsWith("temp_"))
 									{
-										System.IO.File.Delete(System.Convert.ToString(p1[j]));	//一時ファイルの消去
+										System.IO.File.Delete(System.Convert.ToString(filePaths[j]));	//一時ファイルの消去
 									}
 								}
 								catch{}

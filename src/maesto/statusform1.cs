@@ -489,8 +489,8 @@ namespace maesto
             graf.DrawLine(pen4, 29, 43, 31, 43);
 
             Font drawFont = new Font("MS P ゴシック", 7);
-            graf.DrawString(System.Convert.ToString(50), drawFont, Brushes.Black, new Point(12, 0));
-            graf.DrawString(System.Convert.ToString(0), drawFont, Brushes.Black, new Point(15, 18));
+            graf.DrawString("50", drawFont, Brushes.Black, new Point(12, 0));
+            graf.DrawString("0", drawFont, Brushes.Black, new Point(15, 18));
             graf.DrawString(System.Convert.ToString(-50), drawFont, Brushes.Black, new Point(8, 36));
 
             Font d1 = new Font("Arial", 7);
