@@ -14,9 +14,8 @@ namespace maesto
         public void recStartBtnClick()
         {
             //録音の開始
-            int Result;
-            Result = mciSendString("open new Type waveaudio Alias recsound", "", 0, 0);
-            Result = mciSendString("record recsound", "", 0, 0);
+            mciSendString("open new Type waveaudio Alias recsound", "", 0, 0);
+            mciSendString("record recsound", "", 0, 0);
         }
 
         public bool preserveButtonClick(string recordingSaveFileName)
@@ -30,7 +29,7 @@ namespace maesto
             }
 
             //録音操作を終了する
-            Result = mciSendString("close recsound ", "", 0, 0);
+            mciSendString("close recsound ", "", 0, 0);
             return true;
         }
 

@@ -38,12 +38,12 @@ namespace maesto
 		//録音を行うインスタンス
 		PCMRecorder pcmRecorder;
 		//WAVEファイルへ書き込むインスタンス
-		WavWriter ww;
+		WavWriter wavWriter;
 		//録音中か？
 		bool bRecording;
 
 		[DllImport("winmm.dll", EntryPoint = "mciSendString")]
-		static extern int mciSendString(string s1, StringBuilder s2, int i1, int i2);
+		static extern int mciSendString(string lpstrCommand, StringBuilder lpstrReturnString, int uReturnLength, int hwndCallback);
 
 
 		private System.Windows.Forms.ComboBox playComboBox;
@@ -88,9 +88,6 @@ namespace maesto
 		private void recPlay_Load(object sender, System.EventArgs e)
 		{
 
-			int dwWidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
-			int dwHeight = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
-
 			this.Left = 422;
 			this.Top = 421;
 
@@ -124,7 +121,7 @@ namespace maesto
 			if (bRecording)
 			{
 				//WAVEファイルへ書き込む
-				ww.Write(pcm, pcm.Length);
+				wavWriter.Write(pcm, pcm.Length);
 			}
 		}
 
@@ -155,7 +152,7 @@ namespace maesto
 				//PCM録音のフォーマットを作成する
 				WAVEFORMATEX waveFormat = WinMMHelper.WAVEFORMATEX_PCM(channel, samplingRate, 16);
 				//WAVEファイルを開く
-				ww = new WavWriter(saveTextBox.Text, waveFormat);
+				wavWriter = new WavWriter(saveTextBox.Text, waveFormat);
 			}
 			catch
 			{
@@ -193,7 +190,7 @@ namespace maesto
 				//録音を停止する
 				pcmRecorder.Stop();
 				//WAVEファイルを閉じる
-				ww.Close();
+				wavWriter.Close();
 
 				IdleState();
 			}
@@ -263,7 +260,7 @@ namespace maesto
 
 					for (int targetCount = 0; targetCount < filePathSet.Count; targetCount++)
 					{
-						if (System.Convert.ToString(playComboBox.Text) == System.Convert.ToString(((ArrayList)filePathSet[targetCount])[0]))
+						if (playComboBox.Text == System.Convert.ToString(((ArrayList)filePathSet[targetCount])[0]))
 						{
 							anaTargetNum = targetCount;
 							break;
@@ -318,7 +315,7 @@ namespace maesto
 
 			for (int targetCount = 0; targetCount < filePathSet.Count; targetCount++)
 			{
-				if (System.Convert.ToString(playComboBox.Text) == System.Convert.ToString(((ArrayList)filePathSet[targetCount])[0]))
+				if (playComboBox.Text == System.Convert.ToString(((ArrayList)filePathSet[targetCount])[0]))
 				{
 					anaTargetNum = targetCount;
 					break;
@@ -488,7 +485,7 @@ namespace maesto
 			DateTime now = System.DateTime.Now;
 			TimeSpan iniDiff = now.Subtract(iniTime);
 
-			if (System.Convert.ToInt32(iniDiff.Seconds.ToString()) < 10)
+			if (iniDiff.Seconds < 10)
 			{
 				toolStripStatusLabel1.Text = "録音中: " + iniDiff.Minutes.ToString() + ":0" + iniDiff.Seconds.ToString();
 			}

@@ -491,14 +491,12 @@ namespace maesto
             Font drawFont = new Font("MS P ゴシック", 7);
             graf.DrawString("50", drawFont, Brushes.Black, new Point(12, 0));
             graf.DrawString("0", drawFont, Brushes.Black, new Point(15, 18));
-            graf.DrawString(System.Convert.ToString(-50), drawFont, Brushes.Black, new Point(8, 36));
+            graf.DrawString("-50", drawFont, Brushes.Black, new Point(8, 36));
 
-            Font d1 = new Font("Arial", 7);
             graf.DrawLine(pen5, (int)(Math.Round(718 * Convert.ToDouble(this.targetSecond) / m_frm.public_xLangeMaxTotal) + 29), 0, (int)(Math.Round(718 * Convert.ToDouble(this.targetSecond) / m_frm.public_xLangeMaxTotal) + 29), 52);
 
             pen4.Dispose();
             pen5.Dispose();
-            d1.Dispose();
             drawFont.Dispose();
         }
 
