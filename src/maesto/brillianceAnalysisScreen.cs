@@ -592,7 +592,7 @@ namespace maesto
             return pictureBox;
         }
         //上記のメソッド内のピクチャボックス上に描画するラベルを作成するメソッド
-        private Label[] CreateLavelInstance( int count )
+        private Label[] CreateLabelInstance( int count )
         {
             Label[] labels = new Label[4];
             labels[0] = new Label();
@@ -676,7 +676,7 @@ namespace maesto
         {
             Panel pnl = CreatePanelInstance(pictureBoxNo);       //パネルを生成
             PictureBox pictureBox = CreatePictureBoxInstance(pictureBoxNo);       //ピクチャボックスを生成
-            Label[] noteLabel = CreateLavelInstance(pictureBoxNo);                //ラベルを生成
+            Label[] noteLabel = CreateLabelInstance(pictureBoxNo);                //ラベルを生成
 
             if( pictureBoxNo % 2 == 1 )
             {
@@ -731,7 +731,7 @@ namespace maesto
             {
                 noteLength = Convert.ToDouble( m_acs.Time[m_acs.Time.Count-1] ) - Convert.ToDouble( ((ArrayList)effectiveNoteArray[effectiveNoteArray.Count-1])[0] );
             }
-            noteLength = Convert.ToDouble( Math.Ceiling( noteLength ) );
+            noteLength = Math.Ceiling( noteLength );
             for(int count2 = 0; count2 < effectiveNoteArray.Count; count2++)
             {
                 try{
@@ -851,7 +851,7 @@ namespace maesto
 
             //演奏者が演奏した音のノート情報(音高)のx座標（開始時間）をもとに、
             //目標楽譜画像上に丸を打って、見込んだ開始時間群のx座標に指定音高から換算したy座標を丸の中央にとって配置
-            g.DrawEllipse( drawPen1, (int)Math.Round( 25.0 ), (int)Math.Round( Convert.ToDouble(((ArrayList)m_acs.StaffCharacter[0])[0])), 4, 4 );
+            g.DrawEllipse( drawPen1, 25, (int)Math.Round( Convert.ToDouble(((ArrayList)m_acs.StaffCharacter[0])[0])), 4, 4 );
             int recordCounter = 0;
 
             //指定音高点列の配列の要素はじめから配列の長さ分
@@ -883,7 +883,7 @@ namespace maesto
                         int point2 = ( int )Math.Floor( ( 44 - pointTemp ) / 4 );
 
                         //加線を描画
-                        for ( int count2 = 0; count2 < (int)point2+1; count2++ )
+                        for ( int count2 = 0; count2 < point2+1; count2++ )
                         {
                             g.DrawLine( drawPen1, Convert.ToInt32( 29 + 718 / xLangeMaxTotal * m_acs.SplitTime * ( countStartTime + 1 ) -2 + 2 - 3 ), 44 - count2 * 4, Convert.ToInt32( 29 + 718 / xLangeMaxTotal * m_acs.SplitTime * ( countStartTime + 1 ) -2 + 2 + 3 ), 44 - count2 * 4 );
                         }
@@ -893,7 +893,7 @@ namespace maesto
                         int point2 = ( int )Math.Floor( ( pointTemp - 60 ) / 4 );
 
                         //加線を描画
-                        for ( int count3 = 0; count3 < (int)point2+1; count3++ )
+                        for ( int count3 = 0; count3 < point2+1; count3++ )
                         {
                             g.DrawLine( drawPen1, Convert.ToInt32( 29 + 718 / xLangeMaxTotal * m_acs.SplitTime * ( countStartTime + 1 ) -2 + 2 - 3 ), 60 + count3 * 4, Convert.ToInt32( 29 + 718 / xLangeMaxTotal * m_acs.SplitTime * ( countStartTime + 1 ) -2 + 2 + 3 ), 60 + count3 * 4 );
                         }
@@ -944,7 +944,7 @@ namespace maesto
 
                 frequencyGraphing(pictureBox, 20, 70, 350.1, 10,
                     m_acs.Freq, additionData, point);
-                Label noteLabel = FindtitleLabelByNo( count+1 );                    //音高の解析で合った音と対応するラベルを探し出して取得（番号と開始時間）
+                Label noteLabel = FindTitleLabelByNo( count+1 );                    //音高の解析で合った音と対応するラベルを探し出して取得（番号と開始時間）
                 Label noteLabel2 = FindNoteLabelByNo( count+1 );                    //音高の解析で合った音と対応するラベルを探し出して取得（作成した音名）
                 Label noteLabel3 = FindFreqLabelByNo( count+1 );                    //音高の解析で合った音と対応するラベルを探し出して取得（求まった周波数）
 
@@ -1069,7 +1069,7 @@ namespace maesto
         {
             return FindLabelByNo( labelNo, "noteLabel");
         }
-        private Label FindtitleLabelByNo( int labelNo )
+        private Label FindTitleLabelByNo( int labelNo )
         {
             return FindLabelByNo( labelNo, "titleLabel");
         }

@@ -727,16 +727,16 @@ namespace maesto
             switch (pictureBoxNo % 4)
             {
                 case 1:
-                    o.Location = new Point(8, (((int)(pictureBoxNo / 4)) * 120) + 22);
+                    o.Location = new Point(8, ((pictureBoxNo / 4) * 120) + 22);
                     break;
                 case 2:
-                    o.Location = new Point(205, (((int)(pictureBoxNo / 4)) * 120) + 22);
+                    o.Location = new Point(205, ((pictureBoxNo / 4) * 120) + 22);
                     break;
                 case 3:
-                    o.Location = new Point(402, (((int)(pictureBoxNo / 4)) * 120) + 22);
+                    o.Location = new Point(402, ((pictureBoxNo / 4) * 120) + 22);
                     break;
                 case 0:
-                    o.Location = new Point(599, (((int)(pictureBoxNo / 4) - 1) * 120) + 22);
+                    o.Location = new Point(599, ((pictureBoxNo / 4 - 1) * 120) + 22);
                     break;
             }
 
@@ -916,7 +916,7 @@ namespace maesto
 
 
 
-                        //配列に座標を格納してざくだよ
+                        //配列に座標を格納
                         volumePoints[j - System.Convert.ToInt32(System.Convert.ToDouble(((System.Collections.ArrayList)effectiveNoteArray[targetArrayCount])[0]) / xPreDelta)] = new System.Drawing.Point(xx + 15, 40 - yy);
 
                         int xx1 = System.Convert.ToInt32(718 / xLangeMaxTotal * (System.Convert.ToDouble(m_acs.Time[j])));
@@ -1003,7 +1003,7 @@ namespace maesto
 
 
 
-                        //配列に座標を格納してざくだよ
+                        //配列に座標を格納
                         volumePoints[i - System.Convert.ToInt32(System.Convert.ToDouble(((System.Collections.ArrayList)effectiveNoteArray[targetArrayCount])[0]) / xPreDelta)] = new System.Drawing.Point(xx + 15, 40 - yy);
 
 
@@ -1085,7 +1085,7 @@ namespace maesto
 
 
 
-                //利便性の高い命令文はその都度公開するようにしなくては
+                //描画に使ったリソースを解放
                 targetPictureBoxGraphics.Dispose();
 
 
@@ -1161,7 +1161,7 @@ namespace maesto
 
 
 
-            //利便性の高い命令文はその都度公開するようにしなくては
+            //描画に使ったリソースを解放
             myGraphics.Dispose();
 
             gosenfuFont.Dispose();
