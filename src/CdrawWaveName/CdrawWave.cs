@@ -21,7 +21,6 @@ namespace CdrawWaveName {
         if(bmp == null)			{ return; }
         if(bmp.Height == 0)			{ return; }
 
-        SolidBrush		shBack =	new SolidBrush(c);
         Graphics		gBack =		Graphics.FromImage(bmp);
         gBack.Clear(c);
         gBack.Dispose();
@@ -44,7 +43,7 @@ namespace CdrawWaveName {
         Matrix		m =		new Matrix();
 
         g.ResetTransform();
-        float	ws =		(float)((float)bmp.Width / (float)data.Length);
+        float	ws =		(float)bmp.Width / data.Length;
         float	hs =		(float)(bmp.Height - 1) / 65535.0F;
 
         m.Scale(ws, -1 * hs);
@@ -54,17 +53,17 @@ namespace CdrawWaveName {
           MatrixOrder.Append
         );
         g.Transform =			m;
-        Point[]			ppp =		new Point[data.Length];
+        Point[]			points =		new Point[data.Length];
 
         for(long i = 0; i < data.Length; i++) {
-          ppp[i].X =			(int) i;
-          ppp[i].Y =			(int) data[i];
+          points[i].X =			(int) i;
+          points[i].Y =			data[i];
         }
 
-        g.DrawLines(pWave, ppp);
+        g.DrawLines(pWave, points);
 
         m.Dispose();
-        ppp =				null;
+        points =				null;
         g.Dispose();
       } catch(SystemException eS) {
         MessageBox.Show(eS.ToString());

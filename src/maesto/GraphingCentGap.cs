@@ -31,7 +31,7 @@ namespace maesto
                 {
                     int a = Convert.ToInt32((maxPointX - originX) / xLangeMaxTotal * Convert.ToDouble(X[i]));
                     int b = Convert.ToInt32(-(maxPointY - originY) / yLangeMaxTotal * Convert.ToDouble(Y[i]));
-                    pt[i] = new Point(Convert.ToInt32(a) + (int)originX, (int)originY - b);
+                    pt[i] = new Point(a + (int)originX, (int)originY - b);
                 }
                 // 绘制曲线
                 g.DrawCurve(greenPen, pt);

@@ -1944,9 +1944,9 @@ namespace maesto
 				//配置する
 				pnlList.AutoScrollPosition = new System.Drawing.Point(0, wheelMove);
 				//配置が超えた場合（最大位置を超えた場合）配置し直し
-				System.Drawing.Point Hoge = pnlList.AutoScrollPosition;
-				if(Hoge.Y*-1 <wheelMove){
-					wheelMove=Hoge.Y*-1;
+				System.Drawing.Point scrollPoint = pnlList.AutoScrollPosition;
+				if(scrollPoint.Y*-1 <wheelMove){
+					wheelMove=scrollPoint.Y*-1;
 				}
 			}
 		}
