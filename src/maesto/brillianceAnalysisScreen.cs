@@ -727,7 +727,7 @@ namespace maesto
                 if(Convert.ToDouble( ((ArrayList)effectiveNoteArray[count+1])[0] ) - Convert.ToDouble( ((ArrayList)effectiveNoteArray[count])[0] ) > noteLength)
                     noteLength = Convert.ToDouble( ((ArrayList)effectiveNoteArray[count+1])[0] ) - Convert.ToDouble( ((ArrayList)effectiveNoteArray[count])[0] );
             }
-            if(Convert.ToDouble( m_acs.Time[m_acs.Time.Count-1] ) - Convert.ToDouble( ((ArrayList)effectiveNoteArray[effectiveNoteArray.Count-1])[0] ) > noteLength)
+            if(effectiveNoteArray.Count > 0 && Convert.ToDouble( m_acs.Time[m_acs.Time.Count-1] ) - Convert.ToDouble( ((ArrayList)effectiveNoteArray[effectiveNoteArray.Count-1])[0] ) > noteLength)
             {
                 noteLength = Convert.ToDouble( m_acs.Time[m_acs.Time.Count-1] ) - Convert.ToDouble( ((ArrayList)effectiveNoteArray[effectiveNoteArray.Count-1])[0] );
             }

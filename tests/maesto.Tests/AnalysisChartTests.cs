@@ -314,7 +314,7 @@ namespace maesto.Tests
         }
 
         [Fact]
-        public void RaiseList_OpensForAHeldNoteWithoutChanges()
+        public void RaiseAndBrillianceLists_OpenForAHeldNoteWithoutChanges()
         {
             using (mainscreen ms = Analysed(Ui.Scale(WaveTests.TempDir(), "held.wav", 2, 16, 44100, new double[] { 440, 440, 440, 440 })))
             {
@@ -323,10 +323,12 @@ namespace maesto.Tests
                 System.Threading.ThreadExceptionEventHandler caught = (s, e) => thrown = e.Exception;
                 Application.ThreadException += caught;
                 Ui.Item(ms.MainMenuStrip, "解析(&A)", "立ち上がりリスト(&R)").PerformClick();
+                Ui.Item(ms.MainMenuStrip, "解析(&A)", "輝きリスト(&B)").PerformClick();
                 Application.ThreadException -= caught;
                 Assert.Null(thrown);
                 Assert.True(ms.OwnedForms.OfType<edgeAnalysisScreen>().Single().Visible);
-                Assert.Equal("立ち上がりリストを表示しました。", Ui.Chart(ms).Comment.Text);
+                Assert.True(ms.OwnedForms.OfType<brillianceAnalysisScreen>().Single().Visible);
+                Assert.Equal("輝きリストを表示しました。", Ui.Chart(ms).Comment.Text);
             }
         }
 
