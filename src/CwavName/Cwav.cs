@@ -52,10 +52,11 @@ namespace CwavName
         public bool loadWav(string fName)
         {
             long fmtPtr = -1;
+            BinaryReader BinRd = null;
 			
             try
             {
-                BinaryReader BinRd = new BinaryReader(File.OpenRead(fName));
+                BinRd = new BinaryReader(File.OpenRead(fName));
 				
                 if(BinRd.BaseStream.Length < 12)
                 {	// ファイルサイズ chek
@@ -154,6 +155,10 @@ namespace CwavName
             {
                 System.Windows.Forms.MessageBox.Show( ex.Message);
                 return false;
+            }
+            finally
+            {
+                if (BinRd != null) BinRd.Close();
             }
             return true;
         }
@@ -371,9 +376,10 @@ namespace CwavName
         }
         public bool saveWav(string outFName)
         {
+            BinaryWriter BinWr = null;
             try
             {
-                BinaryWriter BinWr = new BinaryWriter(File.Open(outFName, FileMode.Create));
+                BinWr = new BinaryWriter(File.Open(outFName, FileMode.Create));
                 if(!wavHeaderWrite(BinWr))
                 {
                     System.Windows.Forms.MessageBox.Show("wavHeaderWriteでエラー発生.");
@@ -399,6 +405,10 @@ namespace CwavName
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message);
                 return false;
+            }
+            finally
+            {
+                if (BinWr != null) BinWr.Close();
             }
             return true;
         }

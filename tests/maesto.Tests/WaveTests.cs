@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using BelraVan.Math.OrthogonalTransform;
 using MMSYSTEM;
 using RIFF;
@@ -93,13 +94,26 @@ namespace maesto.Tests
         }
 
         [Fact]
-        public void Cwav_RefusesAFileThatIsNotRiffWave()
+        public void Cwav_RefusesAFileThatIsNotAWholeRiffWaveAndLetsTheFileGo()
         {
             string dir = TempDir();
             File.WriteAllText(Path.Combine(dir, "a.wav"), "this is not a wave file at all");
             Assert.False(new CwavName.Cwav().loadWav(Path.Combine(dir, "a.wav")));
             File.WriteAllBytes(Path.Combine(dir, "b.wav"), System.Text.Encoding.ASCII.GetBytes("RIFF\0\0\0\0AVI LIST"));
             Assert.False(new CwavName.Cwav().loadWav(Path.Combine(dir, "b.wav")));
+
+            // 途中で切れた録音も、保存するデータの無いものも、失敗したあとファイルを開いたままにしない
+            string cut = Path.Combine(dir, "c.wav");
+            WriteWav(cut, 1, 1000, 16, Ramp16(100));
+            using (FileStream f = File.Open(cut, FileMode.Open)) f.SetLength(100);
+            using (Script s = new Script().Message(System.Windows.Forms.DialogResult.OK).Message(System.Windows.Forms.DialogResult.OK))
+            {
+                Assert.False(new CwavName.Cwav().loadWav(cut));
+                File.Open(cut, FileMode.Create).Dispose();
+                Assert.False(new CwavName.Cwav().saveWav(cut));
+                File.Open(cut, FileMode.Create).Dispose();
+                Assert.Equal(new[] { "ファイルの終端に達しました." }, s.Messages.Take(1));
+            }
         }
     }
 }
