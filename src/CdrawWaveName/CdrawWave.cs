@@ -65,8 +65,10 @@ namespace CdrawWaveName {
         m.Dispose();
         points =				null;
         g.Dispose();
+        pWave.Dispose();
       } catch(SystemException eS) {
         MessageBox.Show(eS.ToString());
+        return false;
       }
       return true;
     }
