@@ -20,6 +20,7 @@ namespace maesto
                 LinearGradientBrush myBrush = new LinearGradientBrush(new Point(0, 0), new Point(0, 250), Color.SeaShell, Color.White);
                 // 将图形背景颜色填充为刚设定的颜色
                 g.FillRectangle(myBrush, 0, 0, 786, 250);
+                myBrush.Dispose();
                 // 设定绘图板Y轴显示的最大值
                 double yLangeMaxTotal = 50;
                 // 创建一个存储曲线点的数组

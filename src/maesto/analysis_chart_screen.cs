@@ -2664,6 +2664,7 @@ namespace maesto
 
             // LinearGradientBrush でフォーム全体を塗りつぶす
             g.FillRectangle(brush, 0, 0, this.Width, this.Height);
+            brush.Dispose();
         }
 
         private void freqCompareButton_Click(object sender, System.EventArgs e)

@@ -831,6 +831,13 @@ namespace maesto
             g.DrawString( "0", font, Brushes.Gray, new Point( 26, 70 ) );
 
             g.DrawLine(drawPen5, 29, 40, 760, 40);  //音量解析の折れ線グラフの基準線を引く
+            g.Dispose();
+            drawPen1.Dispose();
+            drawPen2.Dispose();
+            drawPen3.Dispose();
+            drawPen5.Dispose();
+            font.Dispose();
+            font3.Dispose();
         }
 
         // 演奏の解析で結果としてスコアの描画処理（楽譜画像を表示する処理）
@@ -993,6 +1000,7 @@ namespace maesto
 
                     g.DrawLine(drawPen2, point[1].X + ( int )graphOriginX ,(int)(graphOriginY)  - point[1].Y, 
                                          point[0].X + ( int )graphOriginX ,(int)(graphOriginY)  - point[0].Y);
+                    drawPen2.Dispose();
                 }
 
                 //プレイヤーの周波数に対する点に赤色矢印を描画
@@ -1136,6 +1144,7 @@ namespace maesto
             Color.DarkGoldenrod, Color.White);
             // フォーム全体に四角を描画
             g.FillRectangle(b, 0, 0, this.Width, this.Height);
+            b.Dispose();
         }
     }
 }

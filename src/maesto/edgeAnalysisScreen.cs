@@ -1310,6 +1310,11 @@ namespace maesto
                     loopCount += 1;
                 }
             }
+            myGraphics.Dispose();
+            penBlack.Dispose();
+            penGold.Dispose();
+            penGray.Dispose();
+            penYellowGreen.Dispose();
         }
 
 
@@ -1332,6 +1337,7 @@ namespace maesto
 
             //四角形を描く
             g.FillRectangle(backgroundBrush, 0, 0, this.Width, this.Height);
+            backgroundBrush.Dispose();
         }
     }
 }

@@ -55,6 +55,8 @@ namespace maesto
             Graphics g = Graphics.FromImage(this.BackgroundImage);
             LinearGradientBrush brush = new LinearGradientBrush(new Point(0, 0), new Point(0, this.Height), Color.Silver, Color.White);
             g.FillRectangle(brush, 0, 0, this.Width, this.Height);
+            brush.Dispose();
+            g.Dispose();
         }
 
         private void pictureBox_Paint(object sender, PaintEventArgs e)
@@ -85,6 +87,9 @@ namespace maesto
             g.DrawString("2", exponentFont, Brushes.Black, new Point(358, 274));
             g.DrawString("3", exponentFont, Brushes.Black, new Point(658, 274));
             g.DrawString("4", exponentFont, Brushes.Black, new Point(958, 274));
+            font.Dispose();
+            smallFont.Dispose();
+            exponentFont.Dispose();
         }
 
         private string makeLegendText(int column)
@@ -225,6 +230,11 @@ namespace maesto
             //軸
             g.DrawLine(blackPen, 50, 270, 1040, 270);
             g.DrawLine(blackPen, 50, 30, 50, 270);
+            g.Dispose();
+            blackPen.Dispose();
+            redPen.Dispose();
+            bluePen.Dispose();
+            greenPen.Dispose();
         }
 
         private void axisDraw(Graphics g)

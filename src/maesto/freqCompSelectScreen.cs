@@ -190,6 +190,7 @@ namespace maesto
             Graphics g = e.Graphics;
             LinearGradientBrush brush = new LinearGradientBrush(new Point(0, 0), new Point(0, this.Height), Color.Silver, Color.White);
             g.FillRectangle(brush, 0, 0, this.Width, this.Height);
+            brush.Dispose();
         }
     }
 }

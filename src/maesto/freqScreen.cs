@@ -711,6 +711,8 @@ namespace maesto
          Graphics g = Graphics.FromImage(this.BackgroundImage);
          System.Drawing.Drawing2D.LinearGradientBrush grBru = new System.Drawing.Drawing2D.LinearGradientBrush(new Point(0, 0), new Point(0, this.Height), Color.DarkBlue, Color.White);
          g.FillRectangle(grBru, 0, 0, this.Width, this.Height);
+         grBru.Dispose();
+         g.Dispose();
       }
 
       
@@ -780,6 +782,7 @@ namespace maesto
          Graphics g = Graphics.FromImage(this.freqPictureBox.Image);
          drawMeasures(g);
          switchDraw(g);
+         g.Dispose();
       }
 
       private void switchDraw(Graphics gswitch)
@@ -1111,6 +1114,9 @@ namespace maesto
          g.DrawString("2", font3, Brushes.Black, new Point((int)(30 + decadeWidth + 7), 200));
          g.DrawString("3", font3, Brushes.Black, new Point((int)(30 + 2 * decadeWidth + 7), 200));
          g.DrawString("4", font3, Brushes.Black, new Point((int)(30 + 3 * decadeWidth + 7), 200));
+         font1.Dispose();
+         font2.Dispose();
+         font3.Dispose();
       }
    }
 }

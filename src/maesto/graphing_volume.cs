@@ -21,6 +21,7 @@ namespace maesto {
                                                                     Color.LightGoldenrodYellow,
                                                                     Color.White);
                 g.FillRectangle(brush,0,0,786,80);
+                brush.Dispose();
                 xLangeMaxTotal = Math.Ceiling (Convert.ToDouble(X[X.Count-1]));
                 double yLangeMaxTotal = 0;
 

@@ -555,6 +555,7 @@ namespace maesto
 													Color.Black, Color.White);
 
 			g.FillRectangle(lgb, 0, 0, this.Width, this.Height);
+			lgb.Dispose();
 		}
 	}
 }

@@ -515,6 +515,7 @@ namespace maesto
 
             // ブラシを使って、グラデーションで塗る
             g.FillRectangle(gb, 0, 0, this.Width, this.Height);
+            gb.Dispose();
 
         }
 

@@ -1960,6 +1960,7 @@ namespace maesto
 				Color.Yellow, Color.White);
 			g.FillRectangle(br, 0, 0, 
 				this.Width, this.Height);
+			br.Dispose();
 		}
 
 		private void CdurButton_Click(object sender, System.EventArgs e)

@@ -88,6 +88,7 @@ namespace maesto
             System.Drawing.Drawing2D.LinearGradientBrush brushL = new LinearGradientBrush(
                 new Point(0, 0), new Point(0, this.Height), Color.Orange, Color.White);
             g.FillRectangle(brushL, 0, 0, this.Width, this.Height);
+            brushL.Dispose();
         }
 
         private void analysisButton_Click(object sender, System.EventArgs e)
