@@ -1288,7 +1288,7 @@ namespace maesto
                 int search1 = 0;
                 if (Convert.ToString(targetNoteName[i]) != "---")
                 {
-                    if (Convert.ToDouble(playerFrequency[i]) * 2 <= System.Math.Pow((double)freq[Convert.ToInt32(freq.Count / 2.0) - 1], 10))
+                    if (Convert.ToDouble(playerFrequency[i]) * 2 <= System.Math.Pow(10, (double)freq[Convert.ToInt32(freq.Count / 2.0) - 1]))
                     {
                         for (int j = 0; j < ((ArrayList)waveNorm[i]).Count; j++)
                         {
@@ -1335,7 +1335,7 @@ namespace maesto
                 int search = 0;
                 if (Convert.ToString(targetNoteName[i]) != "---")
                 {
-                    if (Convert.ToDouble(playerFrequency[i]) * 3 <= System.Math.Pow((double)freq[Convert.ToInt32(freq.Count / 2.0) - 1], 10))
+                    if (Convert.ToDouble(playerFrequency[i]) * 3 <= System.Math.Pow(10, (double)freq[Convert.ToInt32(freq.Count / 2.0) - 1]))
                     {
                         for (int j = 0; j < ((ArrayList)waveNorm[i]).Count; j++)
                         {
@@ -1383,7 +1383,7 @@ namespace maesto
                 int search = 0;
                 if (Convert.ToString(targetNoteName[i]) != "---")
                 {
-                    if (Convert.ToDouble(playerFrequency[i]) * 4 <= System.Math.Pow((double)freq[Convert.ToInt32(freq.Count / 2.0) - 1], 10))
+                    if (Convert.ToDouble(playerFrequency[i]) * 4 <= System.Math.Pow(10, (double)freq[Convert.ToInt32(freq.Count / 2.0) - 1]))
                     {
                         for (int j = 0; j < ((ArrayList)waveNorm[i]).Count; j++)
                         {

@@ -332,6 +332,30 @@ namespace maesto.Tests
             }
         }
 
+        // 低めの F6 (1378.3 Hz) と倍音：第4倍音は間引き後 (11025 Hz) の半分を超えるので、その強度は 0（折り返した成分を拾わない）
+        [Fact]
+        public void BasicAnalysis_TakesNoHarmonicAboveHalfTheSamplingRate()
+        {
+            string dir = WaveTests.TempDir();
+            short[] samples = new short[2 * 44100];
+            for (int n = 0; n < samples.Length; n++)
+            {
+                double w = 2 * Math.PI * 1378.3 * n / 44100;
+                samples[n] = (short)(32767 * (0.4 * Math.Sin(w) + 0.1 * Math.Sin(2 * w) + 0.1 * Math.Sin(3 * w) + 0.1 * Math.Sin(4 * w)));
+            }
+            byte[] data = new byte[samples.Length * 2];
+            Buffer.BlockCopy(samples, 0, data, 0, data.Length);
+            WaveTests.WriteWav(Path.Combine(dir, "f6.wav"), 1, 44100, 16, data);
+            using (mainscreen ms = Analysed(Path.Combine(dir, "f6.wav")))
+            {
+                analysisChartScreen acs = Ui.Chart(ms);
+                ArrayList harmonics = (ArrayList)Ui.Field(acs, "harmonicFreqIntensity");
+                Assert.Equal("F6", acs.TargetNoteName[5]);
+                Assert.True(Convert.ToDouble(((ArrayList)harmonics[2])[5]) > 0);
+                Assert.Equal(0d, ((ArrayList)harmonics[3])[5]);
+            }
+        }
+
         // 300 + 350 + 2100 Hz の和音（2100 Hz が最大）を 1 秒、続いてごく小さな A4 を 1 秒
         [Fact]
         public void Analyses_TakeTheLowestSubharmonicThatPassesAndDropQuietColumns()
