@@ -550,7 +550,7 @@ namespace maesto
 
                 recordTime = Convert.ToDouble(((ArrayList)filePathSet[anaTargetNum])[3]);
 				
-                analysisDataLoading();
+                if (!analysisDataLoading()) return;
 
                 analysisFinished = false;
 
@@ -682,7 +682,7 @@ namespace maesto
             }
         }
 
-        private void analysisDataLoading()
+        private bool analysisDataLoading()
         {
             string dataFileName = Convert.ToString(((ArrayList)filePathSet[anaTargetNum])[0]);
             string dataFilePath = Convert.ToString(((ArrayList)filePathSet[anaTargetNum])[1]) + "\\temp_" + dataFileName;
@@ -789,13 +789,13 @@ namespace maesto
                 else
                 {
                     MessageBox.Show("ファイル読み込み失敗!!!");
-                    return;
+                    return false;
                 }
             }
             catch (System.SystemException err)
             {
                 MessageBox.Show(err.ToString());
-                return; 
+                return false;
             }
             finally
             {
@@ -810,6 +810,7 @@ namespace maesto
 
             Cursor = Cursors.WaitCursor;
             waveConv = new WAVEConverter();
+            return true;
         }
 
         private void analysisPreprocessing()

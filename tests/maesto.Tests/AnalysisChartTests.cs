@@ -48,6 +48,15 @@ namespace maesto.Tests
                 Assert.NotNull(sf.ScorePictureBox.Image);
                 Assert.Equal("平均律   ", Ui.Text(sf, "keyToolStripStatusLabel"));
                 Assert.True(ms.FreqToolStripMenuItem.Enabled && ms.VibAnaVToolStripMenuItem.Enabled && ms.BrillToolStripMenuItem.Enabled);
+
+                // 一時ファイルが読めなければ、知らせて解析をやめる
+                ArrayList set = (ArrayList)acs.FilePathSet[0];
+                File.Delete(set[1] + "\\temp_" + set[0]);
+                using (Script s = new Script().Message(DialogResult.OK).Message(DialogResult.OK))
+                {
+                    acs.AnaToolStripButton.PerformClick();
+                    Assert.Equal("ファイル読み込み失敗!!!", s.Messages.Last());
+                }
             }
         }
 
