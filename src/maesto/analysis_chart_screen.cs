@@ -580,6 +580,9 @@ namespace maesto
                         if (kankakuFlag >= 100)
                         {
                             MessageBox.Show("適正なWAVファイルではありません。", "WAVファイルのフォーマット");
+                            analysisTimer.Enabled = false;
+                            Cursor = Cursors.Default;
+                            return;
                         }
                     }
 

@@ -60,6 +60,26 @@ namespace maesto.Tests
             }
         }
 
+        // 1.2 MHz の録音は 11 kHz に間引けない：一度だけ知らせて解析をやめる
+        [Fact]
+        public void BasicAnalysis_StopsOnceOnARecordingItCannotThinOut()
+        {
+            string path = Path.Combine(WaveTests.TempDir(), "fast.wav");
+            WaveTests.WriteWav(path, 1, 1200000, 8, Enumerable.Repeat((byte)128, 240).ToArray());
+            using (mainscreen ms = Ui.Start())
+            {
+                Ui.Open(ms, path, 0, 0.0002);
+                analysisChartScreen acs = Ui.Chart(ms);
+                acs.AnalysisTargetComboBox.SelectedIndex = 0;
+                using (Script s = new Script())
+                {
+                    for (int i = 0; i < 200; i++) s.Message(DialogResult.OK);
+                    acs.AnaToolStripButton.PerformClick();
+                    Assert.Equal("適正なWAVファイルではありません。", s.Messages.Single());
+                }
+            }
+        }
+
         private static mainscreen Loaded(string dir)
         {
             mainscreen ms = Ui.Start();
