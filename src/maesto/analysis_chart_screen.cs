@@ -2221,7 +2221,7 @@ namespace maesto
             }
             catch
             {
-                freqform form3 = new freqform(this);
+                freqform form3 = m_fqf ?? new freqform(this);
                 form3.FreqPictureBox.Refresh();
                 form3.FreqPictureBox.Image = new Bitmap(490, 220);
                 form3.NoteText.Text = "---";

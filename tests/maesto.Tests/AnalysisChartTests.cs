@@ -189,6 +189,10 @@ namespace maesto.Tests
                 }
                 Assert.Equal("0.3", ((ArrayList)fqf.FreqCompArray[1])[0]);
                 Assert.Equal("A4", ((ArrayList)fqf.FreqCompArray[2])[0]);
+
+                // 解析の無い時刻 0 では、開いている画面を空にする
+                acs.TargetSecondText_Text = "0";
+                Assert.Equal("---", fqf.NoteText.Text);
             }
         }
 
