@@ -462,7 +462,7 @@ namespace maesto
 
             ((ArrayList)keyCommentArray[7]).Add("イ長調（A dur）");
 
-            ((ArrayList)keyCommentArray[8]).Add("嬰へ長調（Fis moll）");
+            ((ArrayList)keyCommentArray[8]).Add("嬰へ短調（Fis moll）");
 
             ((ArrayList)keyCommentArray[9]).Add("ホ長調（E dur）");
 

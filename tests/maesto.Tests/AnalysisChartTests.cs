@@ -103,6 +103,7 @@ namespace maesto.Tests
             using (mainscreen ms = Loaded(WaveTests.TempDir()))
             {
                 analysisChartScreen acs = Ui.Chart(ms);
+                string temperament = null;
                 Settings(ms, f =>
                 {
                     Ui.Find<ComboBox>(f, "splitTimeComboBox").SelectedItem = "0.04";
@@ -110,23 +111,24 @@ namespace maesto.Tests
                     using (new Script().Then<temperamentSelectionScreen>(t =>
                     {
                         Ui.Find<RadioButton>(t, "justRadioButton").Checked = true;
-                        Ui.Find<RadioButton>(t, "CdurRadioButton").Checked = true;
+                        Ui.Find<RadioButton>(t, "FismollRadioButton").Checked = true;
                         Ui.Click(t, "okayButton");
                     }))
                     {
                         Ui.Click(f, "temperamentButton");
                     }
-                    Assert.Equal("純正律 ハ長調（C dur）", Ui.Find<Label>(f, "temperamentLabel").Text);
+                    temperament = Ui.Find<Label>(f, "temperamentLabel").Text;
                     Ui.Click(f, "okButton");
                 });
+                Assert.Equal("純正律 嬰へ短調（Fis moll）", temperament);
                 Assert.Equal(0.04, acs.SplitTime);
                 Assert.Equal(10, acs.NoteCalibrationFactor);
-                Assert.Equal("Cdur", acs.KeyFlag);
+                Assert.Equal("Fismoll", acs.KeyFlag);
 
                 acs.AnaToolStripButton.PerformClick();
                 Assert.Equal("A4", acs.TargetNoteName[5]);
                 Assert.Equal(0.04 * 6, Convert.ToDouble(acs.AnalysisTimeSeries[5]), 9);
-                Assert.Equal("純正律 ハ長調（C dur）   ", Ui.Text(Ui.Strategies(ms)[0], "keyToolStripStatusLabel"));
+                Assert.Equal("純正律 嬰へ短調（Fis moll）   ", Ui.Text(Ui.Strategies(ms)[0], "keyToolStripStatusLabel"));
             }
         }
 
