@@ -229,7 +229,7 @@ namespace maesto
             int kk = 0;
             for (kk = 0; kk < 100000; kk++)
             {
-                if (Math.Abs(Convert.ToDouble(vibTime[kk+1]) - splitTime) > Math.Abs(Convert.ToDouble(vibTime[kk]) - splitTime))
+                if (Math.Abs(Convert.ToDouble(vibTime[kk+1]) - Convert.ToDouble(vibTime[0]) - splitTime) > Math.Abs(Convert.ToDouble(vibTime[kk]) - Convert.ToDouble(vibTime[0]) - splitTime))
                 {
                     nn = kk;
                     break;

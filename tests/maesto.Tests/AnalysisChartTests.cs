@@ -459,10 +459,11 @@ namespace maesto.Tests
                     Ui.Click(setting, "analysisButton");
                     Assert.Equal("録音の範囲内で、開始時刻 < 終了時刻 となるように、6秒間以内で指定して下さい。", s.Messages.Single());
                 }
-                // 1秒に満たない区間も解析する
+                // 1秒に満たない区間も、途中から始まる区間も解析する
                 using (new Script().Message(DialogResult.OK))
                 {
-                    Ui.Find<TextBox>(setting, "endTimeTextBox").Text = "0.5";
+                    Ui.Find<TextBox>(setting, "startTimeTextBox").Text = "0.2";
+                    Ui.Find<TextBox>(setting, "endTimeTextBox").Text = "0.7";
                     Ui.Click(setting, "analysisButton");
                 }
                 vibrateResultScreen result = ms.MdiChildren.OfType<vibrateResultScreen>().Single();
