@@ -284,7 +284,11 @@ namespace maesto
 
 					string fileName = (((System.Collections.ArrayList)filePathSet[anaTargetNum])[1]) + @"\" + "temp_" + (((System.Collections.ArrayList)filePathSet[anaTargetNum])[0]);
 
-					sound_open(fileName);
+					if (sound_open(fileName) != 0)
+					{
+						MessageBox.Show("一時ファイル消失の為、再生できません。", "注意");
+						return;
+					}
 					sound_play();
 
 					try { sound_get_length(); }
@@ -487,12 +491,12 @@ namespace maesto
 
 			if (iniDiff.Seconds < 10)
 			{
-				toolStripStatusLabel1.Text = "録音中: " + iniDiff.Minutes.ToString() + ":0" + iniDiff.Seconds.ToString();
+				toolStripStatusLabel1.Text = "録音中: " + ((int)iniDiff.TotalMinutes).ToString() + ":0" + iniDiff.Seconds.ToString();
 			}
 
 			else
 			{
-				toolStripStatusLabel1.Text = "録音中: " + iniDiff.Minutes.ToString() + ":" + iniDiff.Seconds.ToString();
+				toolStripStatusLabel1.Text = "録音中: " + ((int)iniDiff.TotalMinutes).ToString() + ":" + iniDiff.Seconds.ToString();
 			}
 		}
 

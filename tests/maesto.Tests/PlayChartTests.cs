@@ -104,6 +104,15 @@ namespace maesto.Tests
                 Press(rp, "playToolStripButton");
                 Ui.Pump(() => Status(rp) == "再生終了", 10);
                 Assert.Equal("0", acs.TargetSecondText_Text);
+
+                // 一時ファイルが無ければ、知らせて再生しない
+                System.Collections.ArrayList set = (System.Collections.ArrayList)acs.FilePathSet[0];
+                File.Delete(set[1] + "\\temp_" + set[0]);
+                using (Script s = new Script().Message(DialogResult.OK))
+                {
+                    Press(rp, "playToolStripButton");
+                    Assert.Equal("一時ファイル消失の為、再生できません。", s.Messages.Single());
+                }
             }
         }
 
