@@ -841,8 +841,14 @@ namespace maesto
 					{
 						try
 						{
+							if (!File.Exists(Path.Combine(currentPath,"maestro_manual.pdf"))) throw new FileNotFoundException();
 							System.Windows.Forms.WebBrowser wb = new System.Windows.Forms.WebBrowser();
 							wb.Url= new System.Uri(Path.Combine(currentPath,"maestro_manual.pdf") );
+							wb.Dock = System.Windows.Forms.DockStyle.Fill;
+							System.Windows.Forms.Form manualForm = new System.Windows.Forms.Form();
+							manualForm.Controls.Add(wb);
+							this.AddOwnedForm(manualForm);
+							manualForm.Show();
 						}
 						catch
 						{

@@ -193,8 +193,24 @@ namespace maesto.Tests
                 versionScreen vs = ms.OwnedForms.OfType<versionScreen>().Single();
                 Assert.Equal("バージョン 1.0.0.0", Ui.Find<Label>(vs, "versionLabel").Text);
 
-                // このマシンには PDF を開くものがなく、Mono の WebBrowser は何もしない：落ちないことだけを見る
-                Ui.Item(ms.MainMenuStrip, "ヘルプ(&H)", "オンラインマニュアル(&M)").PerformClick();
+                // このマシンには PDF を開くものがない：手元のマニュアルを画面に出し、それも無ければ知らせる
+                string cwd = Environment.CurrentDirectory;
+                Environment.CurrentDirectory = WaveTests.TempDir();
+                try
+                {
+                    using (Script s = new Script().Message(DialogResult.OK))
+                    {
+                        Ui.Item(ms.MainMenuStrip, "ヘルプ(&H)", "オンラインマニュアル(&M)").PerformClick();
+                        Assert.Equal("有効なマニュアルが見つかりませんでした。\nサンプル工房へお問い合わせください。", s.Messages.Single());
+                    }
+                    File.WriteAllText("maestro_manual.pdf", "%PDF-1.4");
+                    Ui.Item(ms.MainMenuStrip, "ヘルプ(&H)", "オンラインマニュアル(&M)").PerformClick();
+                    Assert.True(ms.OwnedForms.Single(f => f.Controls.OfType<WebBrowser>().Any()).Visible);
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = cwd;
+                }
             }
         }
 
