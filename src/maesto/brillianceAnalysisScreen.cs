@@ -543,6 +543,7 @@ namespace maesto
         //マウスホイールのスクロール処理を初期化
         private void mouseWheelInitialize()
         {
+            this.MouseWheel -=new MouseEventHandler(pnlList_MouseWheel);
             this.MouseWheel +=new MouseEventHandler(pnlList_MouseWheel);
             this.ResumeLayout(false);
         }

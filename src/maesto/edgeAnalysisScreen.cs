@@ -546,6 +546,7 @@ namespace maesto
         private void mouseWheelInitialize()
         {
             //マウスホイールイベントの追加
+            this.MouseWheel -= new MouseEventHandler(this.pnlList_MouseWheel);
             this.MouseWheel += new MouseEventHandler(this.pnlList_MouseWheel);
 
 
