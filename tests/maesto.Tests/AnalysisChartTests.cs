@@ -17,10 +17,10 @@ namespace maesto.Tests
             return Analysed(Ui.Scale(dir, "scale.wav", channels, bits, rate, scale));
         }
 
-        private static mainscreen Analysed(string path)
+        private static mainscreen Analysed(string path, double end = 2)
         {
             mainscreen ms = Ui.Start();
-            Ui.Open(ms, path, 0, 2);
+            Ui.Open(ms, path, 0, end);
             analysisChartScreen acs = Ui.Chart(ms);
             acs.AnalysisTargetComboBox.SelectedIndex = 0;
             acs.AnaToolStripButton.PerformClick();
@@ -331,9 +331,10 @@ namespace maesto.Tests
         }
 
         [Fact]
-        public void RaiseAndBrillianceLists_OpenForTheAnalysedStrategy()
+        public void RaiseAndBrillianceLists_OpenForTheAnalysedStrategyAndScrollByTheWheel()
         {
-            using (mainscreen ms = Analysed(WaveTests.TempDir(), 2, 16, 44100))
+            double[] notes = { 262, 294, 330, 349, 392, 440, 494, 523, 587, 659 };
+            using (mainscreen ms = Analysed(Ui.Scale(WaveTests.TempDir(), "long.wav", 2, 16, 44100, notes), 5))
             {
                 Ui.Item(ms.MainMenuStrip, "解析(&A)", "立ち上がりリスト(&R)").PerformClick();
                 Ui.Item(ms.MainMenuStrip, "解析(&A)", "輝きリスト(&B)").PerformClick();
@@ -345,6 +346,16 @@ namespace maesto.Tests
                 // 音の間隔の最大は 0.5 秒（1 秒に切り上げ）：1 秒の目盛りは 150 px 先
                 System.Drawing.Bitmap first = (System.Drawing.Bitmap)Ui.Find<PictureBox>(eas, "pictureBox1").Image;
                 Assert.Equal(System.Drawing.Color.YellowGreen.ToArgb(), first.GetPixel(165, 38).ToArgb());
+
+                // ホイール 1 目盛りで 15 px（表示し直しても同じ）
+                Ui.Item(ms.MainMenuStrip, "解析(&A)", "立ち上がりリスト(&R)").PerformClick();
+                Ui.Item(ms.MainMenuStrip, "解析(&A)", "輝きリスト(&B)").PerformClick();
+                foreach (Form list in new Form[] { eas, ms.OwnedForms.OfType<brillianceAnalysisScreen>().Single() })
+                {
+                    typeof(Control).GetMethod("OnMouseWheel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120) });
+                    Assert.Equal(-15, ((Panel)Ui.Field(list, "pnlList")).AutoScrollPosition.Y);
+                }
             }
         }
 
