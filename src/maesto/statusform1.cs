@@ -444,6 +444,11 @@ namespace maesto
 
         public void lineDrawVolume(string ts, int comboNum)
         {
+            double second;
+            if (!double.TryParse(ts, out second))
+            {
+                return;
+            }
             targetSecond = ts;
 
 

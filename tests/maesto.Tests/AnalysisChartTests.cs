@@ -209,6 +209,11 @@ namespace maesto.Tests
                 Assert.Equal(11, acs.FftTargetColumn);
                 Assert.Equal("1.2", Ui.Field(Ui.Strategies(ms)[0], "targetSecond"));
 
+                // 空にした時刻は赤線を動かさず、描き直しても落ちない
+                acs.TargetSecondText_Text = "";
+                Ui.Strategies(ms)[0].Refresh();
+                Assert.Equal("1.2", Ui.Field(Ui.Strategies(ms)[0], "targetSecond"));
+
                 acs.TimeTrackBar.Value = 700;
                 Ui.Field(acs, "timeTrackBar").GetType();
                 typeof(analysisChartScreen).GetMethod("timeTrackBar_Scroll", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
