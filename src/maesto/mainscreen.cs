@@ -494,9 +494,11 @@ namespace maesto
 							{
 								this.sfNumber++;
 							}
-							m_sf[sfNumber]=new statusform1(this,m_acs,m_rp);
-							m_sf[sfNumber].MdiParent=this;
-							m_sf[sfNumber].Show();
+							strategyWindowOpen(sfNumber);
+						}
+						else if(m_sf[sfNumber].IsDisposed)
+						{
+							strategyWindowOpen(sfNumber);
 						}
 						else
 						{
@@ -509,6 +511,14 @@ namespace maesto
 					}
 					this.menuStrip.BringToFront();
 					this.toolStrip.BringToFront();
+				}
+
+				//ストラテジー画面を作る（閉じた画面は同じ番号で作り直す）
+				private void strategyWindowOpen(int number)
+				{
+					m_sf[number]=new statusform1(this,m_acs,m_rp);
+					m_sf[number].MdiParent=this;
+					m_sf[number].Show();
 				}
 
 				private void recToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -563,6 +573,10 @@ namespace maesto
 										newStrategyOpen();
 									}
 								}
+							}
+							if(m_sf[targetWindow].IsDisposed)
+							{
+								strategyWindowOpen(targetWindow);
 							}
 							sampling_tmp = 1.0 / wav.getSamplesPerSec() ; //サンプリングタイム（second）
 							m_sf[targetWindow].SampleFreqToolStripStatusLabel_Text=System.Convert.ToString(wav.getSamplesPerSec())+"Hz";
@@ -669,7 +683,13 @@ namespace maesto
 							{
 								try
 								{
-									if(wavFileName==System.Convert.ToString(((System.Collections.ArrayList)filePathSet[i])[0]))break;
+									if(wavFileName==System.Convert.ToString(((System.Collections.ArrayList)filePathSet[i])[0]))
+									{
+										//閉じたストラテジーの録音をコンボボックスに戻す
+										if(!this.m_acs.AnalysisTargetComboBox.Items.Contains(wavFileName))this.m_acs.AnalysisTargetComboBox.Items.Add(wavFileName);
+										if(!this.m_rp.PlayComboBox.Items.Contains(wavFileName))this.m_rp.PlayComboBox.Items.Add(wavFileName);
+										break;
+									}
 								}
 								catch{}
 									

@@ -40,8 +40,12 @@ namespace maesto.Tests
             using (mainscreen ms = Ui.Start())
             {
                 ToolStripItem menu = Ui.Item(ms.MainMenuStrip, "ファイル(&F)", "新規作成(&N)");
+                // 閉じた新規画面は作り直す
+                ms.MdiChildren.Single().Close();
+                menu.PerformClick();
                 menu.PerformClick();
                 Assert.Single(ms.MdiChildren);
+                ms.MdiChildren.Single().Close();
                 Ui.Open(ms, Ui.Scale(dir, "a.wav", 1, 8, 8000, scale), 0, 1);
                 ((ToolStrip)Ui.Field(ms, "toolStrip")).Items[0].PerformClick();
                 Assert.Equal(new[] { "a.wav", "New Strategy" }, ms.MdiChildren.Select(f => f.Text).ToArray());
@@ -220,7 +224,8 @@ namespace maesto.Tests
             using (mainscreen ms = Ui.Start())
             {
                 string dir = WaveTests.TempDir();
-                Ui.Open(ms, Ui.Scale(dir, "a.wav", 1, 8, 8000, scale), 0, 1);
+                string path = Ui.Scale(dir, "a.wav", 1, 8, 8000, scale);
+                Ui.Open(ms, path, 0, 1);
                 Ui.Open(ms, Ui.Scale(dir, "b.wav", 1, 8, 8000, scale), 0, 1);
                 Form a = ms.MdiChildren.First(f => f.Text == "a.wav");
                 using (Script s = new Script().Message(DialogResult.No))
@@ -236,6 +241,13 @@ namespace maesto.Tests
                 Assert.True(a.IsDisposed);
                 Assert.Equal("b.wav", Ui.Chart(ms).AnalysisTargetComboBox.Items.Cast<string>().Single());
                 Assert.Equal("b.wav", Ui.Player(ms).PlayComboBox.Items.Cast<string>().Single());
+
+                // 閉じた録音を開き直すと、同じ番号の新しい画面と両方のリストに戻る
+                Ui.Open(ms, path, 0, 1);
+                Assert.Equal("a.wav", Ui.Strategies(ms)[0].Text);
+                Assert.False(Ui.Strategies(ms)[0].IsDisposed);
+                Assert.Equal(new[] { "b.wav", "a.wav" }, Ui.Chart(ms).AnalysisTargetComboBox.Items.Cast<string>());
+                Assert.Equal(new[] { "b.wav", "a.wav" }, Ui.Player(ms).PlayComboBox.Items.Cast<string>());
             }
         }
     }
