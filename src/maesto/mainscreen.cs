@@ -765,6 +765,12 @@ namespace maesto
 							m_sf[targetWindow].SampleFreqToolStripStatusLabel_Text="";
 							m_sf[targetWindow].StemonoToolStripStatusLabel_Text="";
 							m_sf[targetWindow].BitRateToolStripStatusLabel_Text="";
+							//開き直しを取り消した録音の画面は、閉じた状態に戻す
+							if(targetWindow<filePathSet.Count && m_sf[targetWindow].Text=="New Strategy")
+							{
+								m_sf[targetWindow].Statusform1_Text=fileName;
+								m_sf[targetWindow].Dispose();
+							}
 							return;
 						}
 					}

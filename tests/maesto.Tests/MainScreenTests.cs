@@ -225,8 +225,9 @@ namespace maesto.Tests
             {
                 string dir = WaveTests.TempDir();
                 string path = Ui.Scale(dir, "a.wav", 1, 8, 8000, scale);
+                string last = Ui.Scale(dir, "b.wav", 1, 8, 8000, scale);
                 Ui.Open(ms, path, 0, 1);
-                Ui.Open(ms, Ui.Scale(dir, "b.wav", 1, 8, 8000, scale), 0, 1);
+                Ui.Open(ms, last, 0, 1);
                 Form a = ms.MdiChildren.First(f => f.Text == "a.wav");
                 using (Script s = new Script().Message(DialogResult.No))
                 {
@@ -248,6 +249,19 @@ namespace maesto.Tests
                 Assert.False(Ui.Strategies(ms)[0].IsDisposed);
                 Assert.Equal(new[] { "b.wav", "a.wav" }, Ui.Chart(ms).AnalysisTargetComboBox.Items.Cast<string>());
                 Assert.Equal(new[] { "b.wav", "a.wav" }, Ui.Player(ms).PlayComboBox.Items.Cast<string>());
+
+                // 最後の録音の開き直しを取り消しても、次の録音は新しい画面に開く
+                using (new Script().Message(DialogResult.Yes))
+                {
+                    Ui.Strategies(ms)[1].Close();
+                }
+                using (new Script().File((FileDialog)Ui.Field(ms, "waveOpenFileDialog"), last).Then<analysisTermIndicationScreen>(f => Ui.Click(f, "cancelButton")))
+                {
+                    Ui.Item(ms.MainMenuStrip, "ファイル(&F)", "開く(&O)", "録音ファイル(&R)").PerformClick();
+                }
+                Assert.True(Ui.Strategies(ms)[1].IsDisposed);
+                Ui.Open(ms, Ui.Scale(dir, "c.wav", 1, 8, 8000, scale), 0, 1);
+                Assert.Equal("c.wav", Ui.Strategies(ms)[2].Text);
             }
         }
     }
